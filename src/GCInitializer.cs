@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Start does nothing.
+/// </summary>
+public class GCInitializer : MonoBehaviour
+{   
+    void Start()
+    {
+    }
+}

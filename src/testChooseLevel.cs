@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class testChooseLevel : MonoBehaviour {
+
+	/// <summary>
+	/// Empty placeholder component.
+	/// </summary>
+	void Start () {
+		
+	}
+	
+	void Update () {
+	}
+	
+}
