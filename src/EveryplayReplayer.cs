@@ -47,7 +47,7 @@ public class EveryplayReplayer : MonoBehaviour {
 	
 	//these functions both showFrame, and showReplayer
 	#region ShowingReplayerFrame
-	public bool showReplayerInPosition(int index, bool showWhenReady){
+	public bool showReplayerInPosition(int index, bool showWhenReady = true){
 		// An out-of-range index keeps the frame at its previous position instead of failing.
 		if(positioningTextures != null && positioningTextures.Count > 0 && index < positioningTextures.Count){
 				frame.changePosition(positioningTextures[index]);

@@ -510,7 +510,7 @@ public class GameflowController : GameflowControllersBase, SocialControllerInter
 		// Marked active before a possible cinematic starts; the start-game path clears it through
 		// other code.
 		GameState.Instance.cinematicAcive = true;
-		if (interController.activeInteraction != null && interController.activeInteraction.type == InteractionController.InteractionType.Cinematic)
+		if (interController.activeInteraction != null && interController.activeInteraction.type == InteractionController.InteractionType.start)
 		{
 			interController.startActiveInteraction();
 		}
@@ -695,6 +695,7 @@ public class GameflowController : GameflowControllersBase, SocialControllerInter
         if (resourcesController.Gems >= gemCost)
         {
             resourcesController.addGems(-gemCost);
+            Time.timeScale = 1f;
             LevelUnlockController.unlockLevel(gemCost, levelToUnlock);
         }
 		

@@ -118,7 +118,7 @@ public class GeneralStatsCounter : MonoBehaviour {
 
 	public void addTimeChallengesFinished(int cnt)
 	{
-		PrefsKeys.setTimeChallengesStarted(cnt + PrefsKeys.getTimeChallengesStarted());
+		PrefsKeys.setTimeChallengesFinished(cnt + PrefsKeys.getTimeChallengesFinished());
 	}
 	
 	public void addLaunchCount(int cnt)

@@ -27,7 +27,7 @@ public class MainCharacterInitializer : MonoBehaviour
         LevelParams from = PrefsKeys.getDoorFrom();
 
         // Arriving from a plain level, not through a door, uses the default point.
-        if (from.type == LevelParams.Types.Level)
+        if (from.type == PrefsKeys.LevelType.Level)
         {
             return defaultSpawnPoint;
         }

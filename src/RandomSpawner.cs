@@ -49,7 +49,7 @@ public class RandomSpawner : MonoBehaviour {
 		
 		// to get rid of placeholders used to test the spawning
 		if(helperToHide != null){
-			UnityEngine.Destroy(helperToHide);
+			UnityEngine.Object.Destroy(helperToHide);
 		}
 		
 		if(saveInPrefs){
