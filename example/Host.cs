@@ -87,11 +87,19 @@ public static class Host
 	}
 
 	/// <summary>
-	/// Both sides of a trigger contact get the message with the other's collider, as in the engine.
+	/// Both sides of a contact get the message, as in the engine; a switched-off collider takes part in none.
 	/// </summary>
+	static bool inContact(GameObject a, GameObject b)
+	{
+		if (a == null || b == null)
+			return false;
+		Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
+		return (ca == null || ca.enabled) && (cb == null || cb.enabled);
+	}
+
 	static void deliverTrigger(string message, GameObject trigger, GameObject other)
 	{
-		if (trigger == null || other == null)
+		if (!inContact(trigger, other))
 			return;
 		trigger.SendMessage(message, other.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
 		other.SendMessage(message, trigger.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
@@ -99,7 +107,7 @@ public static class Host
 
 	static void deliverCollision(GameObject target, GameObject other, float speed)
 	{
-		if (target == null || other == null)
+		if (!inContact(target, other))
 			return;
 		target.SendMessage("OnCollisionEnter", collision(other, speed), SendMessageOptions.DontRequireReceiver);
 		other.SendMessage("OnCollisionEnter", collision(target, speed), SendMessageOptions.DontRequireReceiver);

@@ -58,4 +58,6 @@ public static partial class Scenes
 	static partial void buildLoading();
 	static partial void buildGuiTest();
 	static partial void buildLevel(LevelData level);
+	// One of each level prop, added to every level scene by buildLevel.
+	static partial void buildProps(LevelData level);
 }

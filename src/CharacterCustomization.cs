@@ -1098,10 +1098,10 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface
 		// the active tab.
 		if (!photoMode)
 		{
+			showCharacter(currentCharacter);
 			showHat(currentHat);
 			showCollar(currentCollar);
 			showGlasses(currentGlasses);
-			showCharacter(currentCharacter);
 		}
 		else
 		{
@@ -1213,10 +1213,10 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface
 		customizationGUI.showPhotoMode(false);
 		photoMode = false;
 		customizationGUI.hideSocialInfoPopup();
+		showCharacter(currentCharacter);
 		showHat(currentHat);
 		// Glasses are not redrawn here, unlike in photoTouched and closeShop.
 		showCollar(currentCollar);
-		showCharacter(currentCharacter);
 	}
 
 	public void backToMenu()

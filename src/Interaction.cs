@@ -4,7 +4,7 @@ using WellFired;
 /// <summary>
 /// Something the player can do at a place: entering its trigger offers it to the
 /// InteractionController and leaving withdraws it. Starting plays its sequence; its end event, or
-/// else its end, stops it. Ending pays the completion points and frees the player again.
+/// else its end, stops it. Ending stops the sequence, pays the completion points and frees the player again.
 /// </summary>
 public class Interaction : MonoBehaviour
 {
@@ -66,6 +66,7 @@ public class Interaction : MonoBehaviour
 
 	public void endInteraction()
 	{
+		sequence.Stop();
 		if (freezePlayersRigidbody)
 		{
 			InteractionController.Instance.PlayerRigidbody.constraints = RigidbodyConstraints.FreezeRotation;

@@ -18,6 +18,8 @@ public sealed class Play
 	{
 		this.dataPath = dataPath ?? Directory.CreateTempSubdirectory("play").FullName;
 		EngineHost.Reset();
+		// A new run of the program starts with the game's static flags as compiled.
+		typeof(TutorialSingleton).GetField("tutorialFinished", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
 		EngineHost.PersistentDataPath = this.dataPath;
 		EngineHost.Output = output;
 		Host.start(scene);

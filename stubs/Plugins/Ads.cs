@@ -1,6 +1,7 @@
 // Stand-in for the Unity Ads and AdMob plug-ins: no ad is ever available; videos are never ready and
-// interstitials fail to load.
+// interstitials fail to load. A native interstitial asked for is printed, as none is shown.
 using System;
+using UnityEngine;
 using UnionAssets.FLE;
 
 namespace UnityEngine.Advertisements
@@ -71,6 +72,7 @@ public static class GoogleMobileAd
 
 	public static void StartInterstitialAd()
 	{
+		EngineHost.Output.WriteLine("ad: no interstitial to show");
 	}
 
 	public static void ShowInterstitialAd()

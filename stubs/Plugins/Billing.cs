@@ -1,8 +1,10 @@
 // Stand-in for the Android in-app billing plug-in and its event dispatcher: the store connects and lists its
-// products, but every purchase is answered unpaid unless a test has called answerPaidForTests(true).
+// products, but every purchase is answered unpaid unless a test has called answerPaidForTests(true). Like the
+// real service, it answers each call later (on the next frame).
 using System;
 using System.Collections.Generic;
 using UnionAssets.FLE;
+using UnityEngine;
 
 namespace UnionAssets.FLE
 {
@@ -115,24 +117,24 @@ public class AndroidInAppPurchaseManager : EventDispatcher
 
 	public void loadStore(string base64EncodedPublicKey)
 	{
-		dispatch(ON_BILLING_SETUP_FINISHED, new BillingResult(true, "billing connected"));
+		answer(ON_BILLING_SETUP_FINISHED, new BillingResult(true, "billing connected"));
 	}
 
 	public void retrieveProducDetails()
 	{
-		dispatch(ON_RETRIEVE_PRODUC_FINISHED, new BillingResult(true, products.Count + " products"));
+		answer(ON_RETRIEVE_PRODUC_FINISHED, new BillingResult(true, products.Count + " products"));
 	}
 
 	public void purchase(string sku)
 	{
 		if (!answerPaid)
 		{
-			dispatch(ON_PRODUCT_PURCHASED, new BillingResult(false, "payment not made"));
+			answer(ON_PRODUCT_PURCHASED, new BillingResult(false, "payment not made"));
 			return;
 		}
 		GooglePurchaseTemplate bought = new GooglePurchaseTemplate { SKU = sku };
 		inventory.purchases.Add(bought);
-		dispatch(ON_PRODUCT_PURCHASED, new BillingResult(true, "purchased", bought));
+		answer(ON_PRODUCT_PURCHASED, new BillingResult(true, "purchased", bought));
 	}
 
 	public void consume(string sku)
@@ -140,10 +142,28 @@ public class AndroidInAppPurchaseManager : EventDispatcher
 		GooglePurchaseTemplate owned = inventory.purchases.Find(p => p.SKU == sku);
 		if (owned == null)
 		{
-			dispatch(ON_PRODUCT_CONSUMED, new BillingResult(false, "item not owned"));
+			answer(ON_PRODUCT_CONSUMED, new BillingResult(false, "item not owned"));
 			return;
 		}
 		inventory.purchases.Remove(owned);
-		dispatch(ON_PRODUCT_CONSUMED, new BillingResult(true, "consumed", owned));
+		answer(ON_PRODUCT_CONSUMED, new BillingResult(true, "consumed", owned));
+	}
+
+	private void answer(string eventName, BillingResult result)
+	{
+		GameObject call = new GameObject("BillingAnswer");
+		UnityEngine.Object.DontDestroyOnLoad(call);
+		call.AddComponent<BillingAnswer>().send = () => dispatch(eventName, result);
+	}
+}
+
+internal class BillingAnswer : MonoBehaviour
+{
+	public Action send;
+
+	void Update()
+	{
+		Destroy(gameObject);
+		send();
 	}
 }

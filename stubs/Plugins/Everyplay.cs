@@ -1,5 +1,6 @@
 // Stand-in for the Everyplay replay-recording service: keeps the recording state and raises the service's
-// events at once; thumbnails are blank PNG files and playing a replay is printed.
+// events at once; thumbnails are blank PNG files; recording changes and playing a replay are printed.
+// Handlers of destroyed scripts (as left by an earlier run in the same process) are not called.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -48,10 +49,8 @@ public static class Everyplay
 	{
 		recording = true;
 		paused = false;
-		if (RecordingStarted != null)
-		{
-			RecordingStarted();
-		}
+		EngineHost.Output.WriteLine("replay recording started");
+		raise(RecordingStarted, null);
 	}
 
 	public static void StopRecording()
@@ -63,20 +62,26 @@ public static class Everyplay
 		recording = false;
 		paused = false;
 		hasRecording = true;
-		if (RecordingStopped != null)
-		{
-			RecordingStopped();
-		}
+		EngineHost.Output.WriteLine("replay recording stopped");
+		raise(RecordingStopped, null);
 	}
 
 	public static void PauseRecording()
 	{
-		paused = recording;
+		if (recording && !paused)
+		{
+			paused = true;
+			EngineHost.Output.WriteLine("replay recording paused");
+		}
 	}
 
 	public static void ResumeRecording()
 	{
-		paused = false;
+		if (paused)
+		{
+			paused = false;
+			EngineHost.Output.WriteLine("replay recording resumed");
+		}
 	}
 
 	public static void PlayLastRecording()
@@ -91,10 +96,7 @@ public static class Everyplay
 	{
 		Application.CaptureScreenshot(THUMBNAIL_FILE);
 		string path = Path.Combine(Application.persistentDataPath, THUMBNAIL_FILE);
-		if (ThumbnailReadyAtFilePath != null)
-		{
-			ThumbnailReadyAtFilePath(path);
-		}
+		raise(ThumbnailReadyAtFilePath, path);
 	}
 
 	public static void LoadThumbnailFromFilePath(string path, Action<Texture2D> onSuccess, Action<string> onError)
@@ -107,6 +109,30 @@ public static class Everyplay
 		Texture2D texture = new Texture2D(2, 2);
 		texture.LoadImage(File.ReadAllBytes(path));
 		onSuccess(texture);
+	}
+
+	private static void raise(Delegate handlers, string path)
+	{
+		if (handlers == null)
+		{
+			return;
+		}
+		foreach (Delegate handler in handlers.GetInvocationList())
+		{
+			UnityEngine.Object owner = handler.Target as UnityEngine.Object;
+			if ((object)owner != null && !owner)
+			{
+				continue;
+			}
+			if (handler is Action)
+			{
+				((Action)handler)();
+			}
+			else
+			{
+				((Action<string>)handler)(path);
+			}
+		}
 	}
 
 	public static void SetMetadata(string key, object value)

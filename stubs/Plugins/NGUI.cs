@@ -1,4 +1,7 @@
-// Stand-in for NGUI's widgets, tween and NGUITools: they hold their values and print what changes on screen.
+// Stand-in for NGUI's widgets, buttons, event delegates, tween and NGUITools: they hold their values and print what changes on screen.
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -7,7 +10,7 @@ public class UIWidget : MonoBehaviour
 	public int width = 100;
 	public int height = 100;
 
-	protected static void show(string line)
+	internal static void show(string line)
 	{
 		if (!EngineHost.Building)
 		{
@@ -89,19 +92,124 @@ public class UITexture : UIWidget
 	public Texture mainTexture;
 }
 
+// A tap (OnClick, as NGUI's camera sends it) flips the box and runs onChange.
 public class UIToggle : MonoBehaviour
 {
-	public bool value;
+	public List<EventDelegate> onChange = new List<EventDelegate>();
+	private bool mValue;
+	private bool shown;
+
+	// The first value set is printed too: it is what the control shows.
+	public bool value
+	{
+		get { return mValue; }
+		set
+		{
+			if (value != mValue || !shown)
+			{
+				mValue = value;
+				shown = true;
+				UIWidget.show("toggle " + gameObject.name + ": " + (value ? "on" : "off"));
+			}
+		}
+	}
+
+	void OnClick()
+	{
+		value = !value;
+		EventDelegate.Execute(onChange);
+	}
 }
 
 public class UISlider : MonoBehaviour
 {
-	public float value;
+	public List<EventDelegate> onChange = new List<EventDelegate>();
+	private float mValue;
+	private bool shown;
+
+	// The first value set is printed too: it is what the control shows.
+	public float value
+	{
+		get { return mValue; }
+		set
+		{
+			if (value != mValue || !shown)
+			{
+				mValue = value;
+				shown = true;
+				UIWidget.show("slider " + gameObject.name + ": " + value.ToString(CultureInfo.InvariantCulture));
+			}
+		}
+	}
+
+	// Host input: the player drags the thumb to a value from 0 to 1.
+	public void drag(float to)
+	{
+		value = Mathf.Clamp01(to);
+		EventDelegate.Execute(onChange);
+	}
 }
 
+// OnClick is sent by the host's tap as NGUI's camera sends it; a switched-off collider takes no taps.
 public class UIButton : MonoBehaviour
 {
 	public string normalSprite;
+	public List<EventDelegate> onClick = new List<EventDelegate>();
+
+	void OnClick()
+	{
+		Collider c = GetComponent<Collider>();
+		if (c == null || c.enabled)
+		{
+			EventDelegate.Execute(onClick);
+		}
+	}
+}
+
+// Stand-in for NGUI's EventDelegate: calls a public method of a script with the current values of its parameters' fields.
+public class EventDelegate
+{
+	public class Parameter
+	{
+		public Object obj;
+		public string field;
+
+		public Parameter(Object obj, string field)
+		{
+			this.obj = obj;
+			this.field = field;
+		}
+
+		public object value
+		{
+			get { return obj.GetType().GetField(this.field).GetValue(obj); }
+		}
+	}
+
+	public MonoBehaviour target;
+	public string methodName;
+	public Parameter[] parameters;
+
+	public EventDelegate(MonoBehaviour target, string methodName, params Parameter[] parameters)
+	{
+		this.target = target;
+		this.methodName = methodName;
+		this.parameters = parameters;
+	}
+
+	public void Execute()
+	{
+		object[] args = System.Array.ConvertAll(parameters, p => p.value);
+		target.GetType().GetMethod(methodName).Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
+	}
+
+	public static void Execute(List<EventDelegate> list)
+	{
+		foreach (EventDelegate d in list.ToArray())
+		{
+			d.Execute();
+		}
+	}
 }
 
 // Fades its value from 'from' to 'to' over 'duration' seconds of real time, then disables itself.

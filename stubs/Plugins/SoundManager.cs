@@ -1,5 +1,5 @@
 // Stand-in for the sound manager plug-in: keeps the SFX volume, pitch and mute, holds the clip groups the
-// host registers, and prints every sound it is asked to play. Nothing is mixed or kept playing.
+// host registers, and prints every sound it is asked to play. A sound played on an AudioSource plays there.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -44,7 +44,7 @@ public class SoundManager : MonoBehaviour
 		List<AudioClip> clips = new List<AudioClip>();
 		foreach (string clipName in clipNames)
 		{
-			clips.Add(new AudioClip(clipName, 0f));
+			clips.Add(new AudioClip(clipName, 1f));
 		}
 		groups[groupName] = clips;
 	}
@@ -88,6 +88,10 @@ public class SoundManager : MonoBehaviour
 
 	public static void StopSFXObject(GameObject go)
 	{
+		if (go.audio != null)
+		{
+			go.audio.Stop();
+		}
 	}
 
 	public static void PlaySFX(string clipName)
@@ -107,7 +111,7 @@ public class SoundManager : MonoBehaviour
 
 	public static void PlaySFX(AudioSource source, AudioClip clip, bool looping, float volume, float pitch)
 	{
-		play(clip);
+		play(source, clip, looping);
 	}
 
 	public static void PlaySFX(GameObject go, AudioClip clip, bool looping, float delay, float volume, float pitch,
@@ -119,7 +123,7 @@ public class SoundManager : MonoBehaviour
 	public static void PlaySFX(AudioSource source, AudioClip clip, bool looping, float delay, float volume, float pitch,
 		System.Action runOnEnd, SoundDuckingSetting ducking, float duckVolume, float duckPitch)
 	{
-		play(clip);
+		play(source, clip, looping);
 	}
 
 	public static void PlaySFXLoop(GameObject go, AudioClip clip, bool tillDestroy, float volume, float pitch, float maxDuration)
@@ -129,7 +133,7 @@ public class SoundManager : MonoBehaviour
 
 	public static void PlaySFXLoop(AudioSource source, AudioClip clip, bool tillDestroy, float volume, float pitch, float maxDuration)
 	{
-		play(clip);
+		play(source, clip, true);
 	}
 
 	public static void PlayCappedSFX(AudioClip clip, string cappedID, float volume, float pitch, Vector3 location)
@@ -140,6 +144,17 @@ public class SoundManager : MonoBehaviour
 	public static void PlayCappedSFX(string clipName, string cappedID, float volume, float pitch, Vector3 location)
 	{
 		play(clipName);
+	}
+
+	private static void play(AudioSource source, AudioClip clip, bool looping)
+	{
+		if (clip != null)
+		{
+			source.clip = clip;
+			source.loop = looping;
+			source.Play();
+		}
+		play(clip);
 	}
 
 	private static void play(AudioClip clip)

@@ -47,6 +47,7 @@ namespace UnityEngine
         {
             get
             {
+                if (EngineHost.Reachability.HasValue) return EngineHost.Reachability.Value;
                 try
                 {
                     foreach (NetworkInterface n in NetworkInterface.GetAllNetworkInterfaces())

@@ -16,6 +16,7 @@ namespace UnityEngine
         public static string PersistentDataPath = DefaultDataPath();
         public static SystemLanguage SystemLanguage = SystemLanguage.English;
         public static int Seed;
+        public static NetworkReachability? Reachability;       // when set (by tests), answers in place of the machine's interfaces
         public static bool Building { get; private set; }
         public static bool QuitRequested;
 
@@ -52,7 +53,7 @@ namespace UnityEngine
             Coroutine.all.Clear(); levels.Clear();
             pendingLoad = null; levelName = ""; levelIndex = 0; frameCount = 0;
             time = realtime = levelLoadTime = 0; deltaTime = unscaledDeltaTime = 0; timeScale = 1f;
-            PlayerPrefs.Drop();
+            PlayerPrefs.Drop(); Reachability = null;
             Exceptions.Clear();
             Random.seed = Seed;
             guiPress = null; Building = false; QuitRequested = false;
