@@ -130,6 +130,7 @@ public static class GameData
 		walk.walk = "walk";
 		walk.run = "run";
 		walk.jump = "jump";
+		cat.AddComponent<InteractionAnimations>().focusAnimations = new List<string> { "focus" };
 		cat.AddComponent<InteractionAnimationManager>();
 		return cat;
 	}
