@@ -1039,6 +1039,25 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface
 	}
 
 	/// <summary>
+	/// Draws the active tab's item last, so the name, price and Play button are that tab's.
+	/// </summary>
+	private void showActiveItem()
+	{
+		if (chooseHat)
+		{
+			showHat(currentHat);
+		}
+		else if (chooseCollar)
+		{
+			showCollar(currentCollar);
+		}
+		else if (chooseGlasses)
+		{
+			showGlasses(currentGlasses);
+		}
+	}
+
+	/// <summary>
 	/// Returns true only if the character and every chosen accessory (anything not -1) are
 	/// unlocked.
 	/// </summary>
@@ -1098,10 +1117,11 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface
 		// the active tab.
 		if (!photoMode)
 		{
-			showCharacter(currentCharacter);
 			showHat(currentHat);
 			showCollar(currentCollar);
 			showGlasses(currentGlasses);
+			showCharacter(currentCharacter);
+			showActiveItem();
 		}
 		else
 		{
@@ -1213,10 +1233,11 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface
 		customizationGUI.showPhotoMode(false);
 		photoMode = false;
 		customizationGUI.hideSocialInfoPopup();
-		showCharacter(currentCharacter);
 		showHat(currentHat);
-		// Glasses are not redrawn here, unlike in photoTouched and closeShop.
+		// Glasses are redrawn here only on their own tab, unlike in photoTouched and closeShop.
 		showCollar(currentCollar);
+		showCharacter(currentCharacter);
+		showActiveItem();
 	}
 
 	public void backToMenu()

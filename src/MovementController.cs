@@ -9,7 +9,6 @@ using UnityEngine;
 public class MovementController : MonoBehaviour
 {
 	public CameraController camController;
-	public float doubleJumpTime = 0.5f;
 	public float cameraRotationSpeed = 90f;
 
 	private Transform playerTransform;
@@ -17,7 +16,6 @@ public class MovementController : MonoBehaviour
 	private CharacterStats stats;
 	private bool moving;
 	private float cameraTurn;
-	private float lastJumpTime = -50f;
 	private float lastAttackTime = -50f;
 
 	public void setPlayerObject(GameObject player)
@@ -64,21 +62,16 @@ public class MovementController : MonoBehaviour
 	{
 		if (canMove())
 		{
-			lastJumpTime = Time.time;
 			setUpwardSpeed(stats.walkStats.data.JUMP_SPEED);
 		}
 	}
 
 	/// <summary>
-	/// Counts only within doubleJumpTime after a jump, and once per jump.
+	/// A second jump in the air (GuiBindings times it) takes the jump's upward speed again.
 	/// </summary>
 	public void tryToDoubleJump()
 	{
-		if (canMove() && Time.time - lastJumpTime <= doubleJumpTime)
-		{
-			lastJumpTime = -50f;
-			setUpwardSpeed(stats.walkStats.data.JUMP_SPEED);
-		}
+		tryToJump();
 	}
 
 	/// <summary>

@@ -27,9 +27,4 @@ public class SocialPopupController : MonoBehaviour
 		NGUITools.SetActive(reward, rewardValue > 0);
 		NGUITools.SetActive(gameObject, true);
 	}
-
-	public void hidePopup()
-	{
-		NGUITools.SetActive(gameObject, false);
-	}
 }

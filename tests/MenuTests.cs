@@ -190,6 +190,9 @@ public class MenuTests
 		tap(play, "photoTouched", "photoTouched");
 		Assert.False(shown("Play"));
 		Assert.Equal("Top hat", GameObject.Find("DisplayName").GetComponent<UILabel>().text);
+		tap(play, "radioButtonChooseCharacter", "photoTouched", "photoTouched");
+		Assert.True(shown("Play"));
+		Assert.Equal("Ginger", GameObject.Find("DisplayName").GetComponent<UILabel>().text);
 	}
 
 	[Fact]

@@ -106,6 +106,14 @@ public class ProgressTests
 	}
 
 	[Fact]
+	public void aLevelLeftForTheMenusIsNoDoorTheNextLevelIsEnteredBy()
+	{
+		Play play = new Play("Attic");
+		Assert.Contains("scene House", play.run("wait 0.1", "tap GuiBindings mainMenuPressed", "wait 0.1", "tap CharacterCustomization play", "wait 3.1"));
+		Assert.Equal(PrefsKeys.LevelType.Level, PrefsKeys.getDoorFrom().type);
+	}
+
+	[Fact]
 	public void unlockRequirementsAreFoundOnlyForALevelAnotherLevelRewards()
 	{
 		new Play();

@@ -288,5 +288,6 @@ public class PropTests
 			"tap GuiBindings interactionPressed", "wait 3");
 		Assert.Contains("label BigLabel: Claws sharpened\n + 100", s);
 		Assert.False(GameObject.Find("ScratcherSequence").GetComponent<USSequencer>().IsPlaying);
+		Assert.Equal(2, PrefsKeysMain.getGold());
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for the fracturing plug-in: a FracturedObject lists its chunk children; Explode detaches them
-// (colliders on, rigidbodies non-kinematic) and records the blast.
+// (colliders on, rigidbodies non-kinematic).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -11,13 +11,9 @@ public class FracturedChunk : MonoBehaviour
 public class FracturedObject : MonoBehaviour
 {
 	public List<FracturedChunk> ListFracturedChunks = new List<FracturedChunk>();
-	public Vector3 ExplosionPosition;
-	public float ExplosionForce;
 
 	public void Explode(Vector3 position, float force)
 	{
-		ExplosionPosition = position;
-		ExplosionForce = force;
 		foreach (FracturedChunk chunk in ListFracturedChunks)
 		{
 			chunk.IsDetachedChunk = true;

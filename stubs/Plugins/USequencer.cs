@@ -32,8 +32,6 @@ namespace WellFired
 	{
 		public float FireTime;
 		public float Duration;
-		public GameObject AffectedObject;
-		public USSequencer Sequence;
 
 		public abstract void FireEvent();
 
@@ -72,10 +70,6 @@ namespace WellFired
 			events = GetComponentsInChildren<USEventBase>().OrderBy(e => e.FireTime).ToArray();
 			fired = new bool[events.Length];
 			ended = new bool[events.Length];
-			foreach (USEventBase e in events)
-			{
-				e.Sequence = this;
-			}
 			RunningTime = 0f;
 			IsPlaying = true;
 			step();

@@ -6,11 +6,6 @@ using System.Net.NetworkInformation;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform
-    {
-        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, WP8Player = 18
-    }
-
     public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
 
     public enum SystemLanguage
@@ -24,24 +19,15 @@ namespace UnityEngine
     public static class Application
     {
         public static bool isEditor { get { return false; } }
-        public static bool isPlaying { get { return true; } }
-        public static bool isLoadingLevel { get { return false; } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         public static string loadedLevelName { get { return EngineHost.levelName; } }
-        public static int loadedLevel { get { return EngineHost.levelIndex; } }
-        public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static string unityVersion { get { return "4.6.9f1"; } }
         public static SystemLanguage systemLanguage { get { return EngineHost.SystemLanguage; } }
         public static string persistentDataPath
         {
             get { Directory.CreateDirectory(EngineHost.PersistentDataPath); return EngineHost.PersistentDataPath; }
         }
-        public static string temporaryCachePath { get { return persistentDataPath; } }
 
         public static void LoadLevel(string name) { EngineHost.pendingLoad = name; }
         public static void OpenURL(string url) { EngineHost.Output.WriteLine("open url " + url); }
-        public static void Quit() { EngineHost.QuitRequested = true; }
 
         public static NetworkReachability internetReachability
         {

@@ -15,10 +15,8 @@ namespace UnityEngine
         public static List<Exception> Exceptions = new List<Exception>();
         public static string PersistentDataPath = DefaultDataPath();
         public static SystemLanguage SystemLanguage = SystemLanguage.English;
-        public static int Seed;
         public static NetworkReachability? Reachability;       // when set (by tests), answers in place of the machine's interfaces
         public static bool Building { get; private set; }
-        public static bool QuitRequested;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -28,8 +26,8 @@ namespace UnityEngine
         internal static readonly List<Component> ticking = new List<Component>();
         static readonly List<string> levels = new List<string>();
         internal static string pendingLoad, levelName = "";
-        internal static int levelIndex, frameCount, randomSeed;
-        internal static double time, realtime, levelLoadTime;
+        internal static int levelIndex, frameCount;
+        internal static double time, realtime;
         internal static float deltaTime, unscaledDeltaTime, timeScale = 1f;
         internal static System.Random rng = new System.Random(0);
         internal static string guiPress;
@@ -52,11 +50,11 @@ namespace UnityEngine
             objects.Clear(); behaviours.Clear(); queue.Clear(); pendingDestroy.Clear(); invokes.Clear(); ticking.Clear();
             Coroutine.all.Clear(); levels.Clear();
             pendingLoad = null; levelName = ""; levelIndex = 0; frameCount = 0;
-            time = realtime = levelLoadTime = 0; deltaTime = unscaledDeltaTime = 0; timeScale = 1f;
+            time = realtime = 0; deltaTime = unscaledDeltaTime = 0; timeScale = 1f;
             PlayerPrefs.Drop(); Reachability = null;
             Exceptions.Clear();
-            Random.seed = Seed;
-            guiPress = null; Building = false; QuitRequested = false;
+            rng = new System.Random(0);
+            guiPress = null; Building = false;
             AudioListener.pause = false; AudioListener.volume = 1f;
             QualitySettings.SetQualityLevel(3);
         }
@@ -132,12 +130,6 @@ namespace UnityEngine
             PlayerPrefs.Save();
         }
 
-        public static void Pause(bool paused)
-        {
-            foreach (MonoBehaviour b in behaviours.ToArray()) if (!b.destroyed) Send(b, "OnApplicationPause", paused);
-            foreach (MonoBehaviour b in behaviours.ToArray()) if (!b.destroyed) Send(b, "OnApplicationFocus", !paused);
-        }
-
         public static void LoadLevelNow(string name)
         {
             pendingLoad = null;
@@ -147,7 +139,6 @@ namespace UnityEngine
             if (!levels.Contains(name)) levels.Add(name);
             levelName = name;
             levelIndex = levels.IndexOf(name);
-            levelLoadTime = time;
             Building = true;
             try { SceneBuilder?.Invoke(name); }
             finally { Building = false; }

@@ -31,7 +31,6 @@ namespace UnityEngine
         public Transform transform { get { return tr; } }
         public bool activeSelf { get { return m_active; } }
         public bool activeInHierarchy { get { return m_active && (tr.m_parent == null || tr.m_parent.go.activeInHierarchy); } }
-        public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool value)
         {
@@ -70,13 +69,6 @@ namespace UnityEngine
             foreach (Component c in components) if (c.GetType().Name == type || c.GetType().FullName == type) return c;
             return null;
         }
-        public T[] GetComponents<T>()
-        {
-            var r = new List<T>();
-            foreach (Component c in components) if (c is T x) r.Add(x);
-            return r.ToArray();
-        }
-        public Component[] GetComponents(Type type) { return Collect(type, false, false).ToArray(); }
 
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive)
@@ -114,29 +106,10 @@ namespace UnityEngine
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             if (!Deliver(methodName, value) && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            bool found = false;
-            foreach (Component c in Collect(typeof(Transform), true, false))
-                found |= c.go.Deliver(methodName, parameter);
-            if (!found && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-        }
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            bool found = false;
-            for (Transform t = tr; t != null; t = t.m_parent) found |= t.go.Deliver(methodName, value);
-            if (!found && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
         }
 
         bool Deliver(string methodName, object value)
@@ -173,16 +146,6 @@ namespace UnityEngine
                 return g;
             }
             return null;
-        }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            GameObject[] all = FindGameObjectsWithTag(tag);
-            return all.Length > 0 ? all[0] : null;
-        }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            return EngineHost.objects.FindAll(g => !g.destroyed && g.activeInHierarchy && g.tag == tag).ToArray();
         }
 
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }

@@ -8,7 +8,6 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started, enableNotified, queued;
-        public bool useGUILayout = true;
 
         public static void print(object message) { Debug.Log(message); }
 
@@ -26,11 +25,8 @@ namespace UnityEngine
         }
         public void CancelInvoke() { EngineHost.invokes.RemoveAll(v => v.owner == (object)this); }
         public void CancelInvoke(string methodName) { EngineHost.invokes.RemoveAll(v => v.owner == (object)this && v.name == methodName); }
-        public bool IsInvoking() { return EngineHost.invokes.Exists(v => v.owner == (object)this); }
-        public bool IsInvoking(string methodName) { return EngineHost.invokes.Exists(v => v.owner == (object)this && v.name == methodName); }
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Coroutine.Start(this, routine, null); }
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) { return Coroutine.Start(this, routine, null); }
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
         public Coroutine StartCoroutine(string methodName, object value)
         {
@@ -45,9 +41,6 @@ namespace UnityEngine
             return routine == null ? null : Coroutine.Start(this, routine, methodName);
         }
         public void StopCoroutine(string methodName) { Coroutine.StopWhere(c => (object)c.owner == this && c.methodName == methodName); }
-        public void StopCoroutine(IEnumerator routine) { Coroutine.StopWhere(c => (object)c.owner == this && c.routine == routine); }
-        public void StopCoroutine(Coroutine routine) { Coroutine.StopWhere(c => (object)c == routine); }
-        public void StopAllCoroutines() { Coroutine.StopWhere(c => (object)c.owner == this); }
     }
 
     internal sealed class Invocation
@@ -67,7 +60,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public sealed class Coroutine : YieldInstruction
     {

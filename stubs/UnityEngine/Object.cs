@@ -13,7 +13,6 @@ namespace UnityEngine
         internal string m_name = "";
 
         public virtual string name { get { return m_name; } set { m_name = value; } }
-        public int GetInstanceID() { return RuntimeHelpers.GetHashCode(this); }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
         internal static bool IsNull(Object o) { return (object)o == null || o.destroyed; }
@@ -31,7 +30,6 @@ namespace UnityEngine
             if (!IsNull(obj)) EngineHost.pendingDestroy.Add(new KeyValuePair<Object, double>(obj, EngineHost.time + t));
         }
         public static void DestroyImmediate(Object obj) { EngineHost.DestroyNow(obj); }
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { EngineHost.DestroyNow(obj); }
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -40,9 +38,7 @@ namespace UnityEngine
             if (!IsNull(g)) g.transform.root.go.kept = true;
         }
 
-        public static Object Instantiate(Object original) { return Clone(original, false, Vector3.zero, Quaternion.identity); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, true, position, rotation); }
-        public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, false, Vector3.zero, Quaternion.identity); }
 
         public static Object FindObjectOfType(Type type)
         {

@@ -20,23 +20,10 @@ namespace UnityEngine
         public RigidbodyConstraints constraints;
         public Vector3 lastForce;
         public ForceMode lastForceMode;
-        public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-        public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
         public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
         public void AddForce(Vector3 force, ForceMode mode) { lastForce = force; lastForceMode = mode; }
         public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z), ForceMode.Force); }
         public void AddForce(float x, float y, float z, ForceMode mode) { AddForce(new Vector3(x, y, z), mode); }
-        public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force) { AddForce(transform.TransformDirection(force), mode); }
-        public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { }
-        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier = 0f, ForceMode mode = ForceMode.Force)
-        {
-            AddForce((position - explosionPosition).normalized * explosionForce, mode);
-        }
-        public void MovePosition(Vector3 p) { position = p; }
-        public void MoveRotation(Quaternion r) { rotation = r; }
-        public void Sleep() { }
-        public void WakeUp() { }
-        public bool IsSleeping() { return false; }
     }
 
     public class Collider : Component
@@ -47,13 +34,6 @@ namespace UnityEngine
     public class BoxCollider : Collider { public Vector3 center, size = Vector3.one; }
     public class SphereCollider : Collider { public Vector3 center; public float radius = 0.5f; }
     public class CapsuleCollider : Collider { public Vector3 center; public float radius = 0.5f, height = 2f; public int direction = 1; }
-    public class MeshCollider : Collider { public bool convex; }
-
-    public struct ContactPoint
-    {
-        public Vector3 point, normal;
-        public Collider thisCollider, otherCollider;
-    }
 
     public class Collision
     {
@@ -62,7 +42,6 @@ namespace UnityEngine
         Transform m_transform;
         Rigidbody m_rigidbody;
         public Vector3 relativeVelocity;
-        public ContactPoint[] contacts = new ContactPoint[0];
 
         public GameObject gameObject
         {
@@ -84,11 +63,5 @@ namespace UnityEngine
             get { return m_rigidbody != null ? m_rigidbody : collider != null ? collider.attachedRigidbody : null; }
             set { m_rigidbody = value; }
         }
-    }
-
-    public static class Physics
-    {
-        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-        public static void IgnoreCollision(Collider a, Collider b, bool ignore = true) { }
     }
 }
