@@ -114,8 +114,8 @@ public static partial class Scenes
 
 		if (PrefsKeysMain.getFirstLaunch())
 			tutorial(ui);
-		if (LoadingController.Instance != null)
-			Build.obj<TestTurnLoadinOff>("TestTurnLoadinOff");
+		// Marks this scene's level active and takes the loading overlay away as the level opens.
+		Build.obj<testLevelData>("LevelData").thisLevelParams = level.levelParams;
 		buildProps(level);
 	}
 

@@ -38,11 +38,12 @@ public class ProgressTests
 		Assert.Equal(PrefsKeys.LevelType.Level, PrefsKeys.getDoorFrom().type);
 		Assert.False(PrefsKeys.getTimeChallengeActiv());
 		Assert.Contains("scene House", play.run("wait 3"));
+		Assert.Null(GameObject.Find("LoadingPanel"));
 		Assert.True(PrefsKeys.getLevelKeyBool(house, PrefsKeys.LevelKey.Played));
 		Assert.Equal(1, PrefsKeys.getLevelKeyInt(house, PrefsKeys.LevelKey.TotalPlayedCnt));
 		Assert.InRange(long.Parse(PrefsKeys.getLevelKeyString(house, PrefsKeys.LevelKey.LastPlayedTime)), nowSeconds() - 60, nowSeconds());
 		Assert.Equal(1, PrefsKeysMain.getLevelsLoaded(0));
-		Assert.Contains("panel LoadingPanel hidden", play.run("wait 6", "tap GuiBindings pausePressed"));
+		play.run("wait 6", "tap GuiBindings pausePressed");
 		Assert.InRange(PrefsKeys.getLevelKeyFloat(house, PrefsKeys.LevelKey.TotalTimePlayed), 1.5f, 6f);
 
 		shown = play.run("tap GuiBindings mainMenuPressed", "wait 0.1", "tap CharacterCustomization play", "wait 0.1", "tap HouseButton OnClick", "wait 3.1");
