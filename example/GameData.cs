@@ -118,11 +118,13 @@ public static class GameData
 			(InteractionController.InteractionType[])System.Enum.GetValues(typeof(InteractionController.InteractionType)));
 		interactions.interactionHandle = cat.transform;
 		Animation animation = cat.AddComponent<Animation>();
-		foreach (string clip in new[] { "idle", "walk", "run", "jump", "attack", "focus" })
+		foreach (string clip in new[] { "idle", "walk", "run", "jump", "doubleJump", "scratch", "bite", "focus" })
 		{
 			AnimationClip c = new AnimationClip();
 			c.name = clip;
 			c.length = 1;
+			// The idle and movement clips loop while they play.
+			c.wrapMode = clip == "idle" || clip == "walk" || clip == "run" ? WrapMode.Loop : WrapMode.Default;
 			animation.AddClip(c, clip);
 		}
 		WalkAnimations walk = cat.AddComponent<WalkAnimations>();
@@ -130,6 +132,9 @@ public static class GameData
 		walk.walk = "walk";
 		walk.run = "run";
 		walk.jump = "jump";
+		walk.doubleJump = "doubleJump";
+		walk.isAttackAnimRandom = true;
+		walk.attackAnimations = new List<string> { "scratch", "bite" };
 		cat.AddComponent<InteractionAnimations>().focusAnimations = new List<string> { "focus" };
 		cat.AddComponent<InteractionAnimationManager>();
 		return cat;

@@ -50,6 +50,9 @@ public static class Host
 			case "hit":
 				deliverCollision(find(words[1]), find(words[2]), float.Parse(words[3], CultureInfo.InvariantCulture));
 				break;
+			case "show":
+				show(find(words[1]));
+				break;
 			case "gui":
 				if (!EngineHost.PressGui(line.Trim().Substring(4)))
 					EngineHost.Output.WriteLine("no button " + line.Trim().Substring(4));
@@ -66,6 +69,20 @@ public static class Host
 		if (found == null)
 			EngineHost.Output.WriteLine("no object " + name);
 		return found;
+	}
+
+	/// <summary>
+	/// Prints where the object is: its position, its rotation's y angle and, with a rigidbody, its velocity.
+	/// </summary>
+	static void show(GameObject target)
+	{
+		if (target == null)
+			return;
+		string shown = target.name + ": position " + target.transform.position + ", angle "
+			+ target.transform.eulerAngles.y.ToString("F1", CultureInfo.InvariantCulture);
+		if (target.rigidbody != null)
+			shown += ", velocity " + target.rigidbody.velocity;
+		EngineHost.Output.WriteLine(shown);
 	}
 
 	public static object parseArgument(string text)

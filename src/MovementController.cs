@@ -1,9 +1,10 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// Moves the player from the input: the stick walks it relative to the camera at the character's
 /// run speed, jumps set its upward speed, an attack starts a cooldown and a swipe turns the camera
-/// until it ends. No physics engine runs, so the rigidbody's velocity is set here and Update moves
+/// until it ends; the character's movement clips play with each. No physics engine runs, so the rigidbody's velocity is set here and Update moves
 /// the player by its ground part.
 /// </summary>
 public class MovementController : MonoBehaviour
@@ -14,6 +15,9 @@ public class MovementController : MonoBehaviour
 	private Transform playerTransform;
 	private Rigidbody playerRigidbody;
 	private CharacterStats stats;
+	private InteractionAnimationManager animationManager;
+	private Animation characterAnimation;
+	private WalkAnimations walkAnimations;
 	private bool moving;
 	private float cameraTurn;
 	private float lastAttackTime = -50f;
@@ -23,6 +27,9 @@ public class MovementController : MonoBehaviour
 		playerTransform = player.transform;
 		playerRigidbody = player.rigidbody;
 		stats = player.GetComponent<CharacterStats>();
+		animationManager = player.GetComponent<InteractionAnimationManager>();
+		characterAnimation = player.GetComponentInChildren<Animation>();
+		walkAnimations = player.GetComponent<WalkAnimations>();
 		camController.setTarget(stats);
 	}
 
@@ -38,6 +45,7 @@ public class MovementController : MonoBehaviour
 
 	/// <summary>
 	/// The stick's y walks along the camera's forward, its x sideways; a full tilt gives RUN_SPEED.
+	/// The walk or run clip plays at the speed the player moves.
 	/// </summary>
 	public void tryToMove(Vector2 direction)
 	{
@@ -50,20 +58,25 @@ public class MovementController : MonoBehaviour
 		Vector3 ground = (forward * direction.y + right * direction.x) * stats.walkStats.data.RUN_SPEED;
 		playerRigidbody.velocity = new Vector3(ground.x, playerRigidbody.velocity.y, ground.z);
 		moving = true;
+		animationManager.playMoveAnimation(ground.magnitude);
 	}
 
+	/// <summary>
+	/// A move that played ends in idle.
+	/// </summary>
 	public void endMove(Vector2 direction)
 	{
+		if (moving)
+		{
+			animationManager.endAllAnimations();
+		}
 		moving = false;
 		playerRigidbody.velocity = new Vector3(0, playerRigidbody.velocity.y, 0);
 	}
 
 	public void tryToJump()
 	{
-		if (canMove())
-		{
-			setUpwardSpeed(stats.walkStats.data.JUMP_SPEED);
-		}
+		jump(walkAnimations.jump);
 	}
 
 	/// <summary>
@@ -71,7 +84,16 @@ public class MovementController : MonoBehaviour
 	/// </summary>
 	public void tryToDoubleJump()
 	{
-		tryToJump();
+		jump(walkAnimations.doubleJump);
+	}
+
+	private void jump(string clip)
+	{
+		if (canMove())
+		{
+			setUpwardSpeed(stats.walkStats.data.JUMP_SPEED);
+			characterAnimation.Play(clip);
+		}
 	}
 
 	/// <summary>
@@ -89,7 +111,8 @@ public class MovementController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns the cooldown that starts, or 0 when the attack is refused during the last one.
+	/// Returns the cooldown that starts, or 0 when the attack is refused during the last one. An
+	/// accepted attack plays a random attack clip, or the first when they are not random.
 	/// </summary>
 	public float attack()
 	{
@@ -99,6 +122,8 @@ public class MovementController : MonoBehaviour
 			return 0;
 		}
 		lastAttackTime = Time.time;
+		List<string> clips = walkAnimations.attackAnimations;
+		characterAnimation.Play(clips[walkAnimations.isAttackAnimRandom ? Random.Range(0, clips.Count) : 0]);
 		return coolDown;
 	}
 

@@ -76,7 +76,7 @@ public class LevelTests
 	public void movingJumpingAttackingAndTurningTheCamera()
 	{
 		Play play = level();
-		play.run("wait 5", "tap InputController move 0,1", "wait 1", "tap InputController endMove 0,0", "wait 1");
+		Assert.Contains("animation Player: walk", play.run("wait 5", "tap InputController move 0,1", "wait 1", "tap InputController endMove 0,0", "wait 1"));
 		Vector3 moved = find("Player").position - find("DefaultSpawnPoint").position;
 		Assert.InRange(moved.z, 1.9f, 2.1f);
 		Rigidbody body = GameObject.Find("Player").rigidbody;

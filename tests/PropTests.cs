@@ -170,12 +170,12 @@ public class PropTests
 		Assert.Equal(10, count(s, "sound pump"));
 		Assert.Equal(10, GameObject.Find("BalloonPump").GetComponentsInChildren<Rigidbody>().Length);
 
-		Assert.Equal("sound dooropen\n", run(play, "tap Cupboard open"));
+		Assert.Equal("animation CupboardDoor: door_open\nsound dooropen\n", run(play, "tap Cupboard open"));
 		Animation door = find<Animation>("CupboardDoor");
 		Assert.True(door.isPlaying);
 		play.run("wait 1.1");
 		Assert.False(door.isPlaying);
-		Assert.Equal("sound doorclose\n", run(play, "tap Cupboard close"));
+		Assert.Equal("animation CupboardDoor: door_open\nsound doorclose\n", run(play, "tap Cupboard close"));
 		Assert.Equal(-1f, door["door_open"].speed);
 
 		Assert.NotNull(find<FracturedObject>("Bottle"));
