@@ -3,7 +3,7 @@ using WellFired;
 
 /// <summary>
 /// Something the player can do at a place: entering its trigger offers it to the
-/// InteractionController and leaving withdraws it. Starting plays its sequence; its end event, or
+/// InteractionController and leaving withdraws it unless it is playing. Starting plays its sequence; its end event, or
 /// else its end, stops it. Ending stops the sequence, pays the completion points and frees the player again.
 /// </summary>
 public class Interaction : MonoBehaviour
@@ -44,7 +44,7 @@ public class Interaction : MonoBehaviour
 
 	void OnTriggerExit(Collider col)
 	{
-		if (col.gameObject.layer == InteractionController.Instance.PlayerLayer)
+		if (col.gameObject.layer == InteractionController.Instance.PlayerLayer && !sequence.IsPlaying)
 		{
 			InteractionController.Instance.desactivateInteraction(this);
 		}

@@ -2,12 +2,12 @@ using UnityEngine;
 
 /// <summary>
 /// Writes the first-run preferences once: characters and stuff as set in their singletons, the
-/// levels unlocked by default, no accessories selected and the default quality.
+/// levels unlocked by default, and the music and sound volumes that applySettingsFromPrefs applies.
 /// </summary>
 public class PrefsInitializer : MonoBehaviour
 {
     private const string PREFS_INITIALIZED = "prefsInitialized";
-    private const int DEFAULT_QUALITY = 2;
+    private const float DEFAULT_VOLUME = 1;
 
     public void initializeAll()
     {
@@ -24,10 +24,8 @@ public class PrefsInitializer : MonoBehaviour
                 PrefsKeys.setLevelKeyBool(level.levelParams, PrefsKeys.LevelKey.Unlocked, true);
             }
         }
-        PrefsKeys.setSelectedStuff(PrefsKeys.StuffType.Hat, -1);
-        PrefsKeys.setSelectedStuff(PrefsKeys.StuffType.Collar, -1);
-        PrefsKeys.setSelectedStuff(PrefsKeys.StuffType.Glasses, -1);
-        PrefsKeysMain.setQuality(DEFAULT_QUALITY);
+        PrefsKeysMain.setMusicVolume(DEFAULT_VOLUME);
+        PrefsKeysMain.setSoundVolume(DEFAULT_VOLUME);
         PlayerPrefs.SetInt(PREFS_INITIALIZED, 1);
         PlayerPrefs.Save();
     }

@@ -11,7 +11,7 @@ public class PropTests
 	static readonly LevelParams house = new LevelParams(PrefsKeys.LevelType.House, 0, 0);
 
 	/// <summary>
-	/// The House level past its first launch (no tutorial), running; setup may change prefs before the load.
+	/// The House level past its first launch (no tutorial) at quality 2, running; setup may change prefs before the load.
 	/// </summary>
 	static Play level(Play previous = null, System.Action setup = null)
 	{
@@ -19,6 +19,8 @@ public class PropTests
 		{
 			previous = new Play("House");
 			PrefsKeysMain.setFirstLaunch(false);
+			// The fractured props are used from quality 2.
+			PrefsKeysMain.setQuality(2);
 		}
 		setup?.Invoke();
 		Play play = previous.restart("House");
@@ -289,5 +291,14 @@ public class PropTests
 		Assert.Contains("label BigLabel: Claws sharpened\n + 100", s);
 		Assert.False(GameObject.Find("ScratcherSequence").GetComponent<USSequencer>().IsPlaying);
 		Assert.Equal(2, PrefsKeysMain.getGold());
+	}
+
+	[Fact]
+	public void walkingOutOfAPlayingInteractionLetsItEnd()
+	{
+		Play play = level();
+		string s = run(play, "enter Bowl Player", "wait 0.5", "leave Bowl Player", "wait 2");
+		Assert.Contains("label TipText: Full belly\nlabel BigLabel:  + 30", s);
+		Assert.Null(InteractionController.Instance.activeInteraction);
 	}
 }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -206,24 +207,23 @@ public class ServiceTests
 	[Fact]
 	public void aKnownSystemLanguageIsChosenAtStartAndChangesTheFontOthersKeepEnglish()
 	{
+		CultureInfo machine = CultureInfo.CurrentUICulture;
 		try
 		{
-			EngineHost.SystemLanguage = SystemLanguage.Russian;
+			CultureInfo.CurrentUICulture = new CultureInfo("ru-RU");
 			Play play = new Play();
-			Assert.Contains("label FreeVersion: Купить полную версию", play.run("wait 2"));
-			UILabel label = GameObject.Find("FreeVersion").GetComponent<UILabel>();
-			Assert.Equal("Arial.ttf", label.trueTypeFont.name);
-			Assert.Equal(80, label.width);
+			Assert.Contains("label FreeVersion: Купить полную версию\nlabel FreeVersion font: Arial.ttf", play.run("wait 2").Replace("\r", ""));
+			Assert.Equal(80, GameObject.Find("FreeVersion").GetComponent<UILabel>().width);
 
 			Localization.language = "English";
-			EngineHost.SystemLanguage = SystemLanguage.French;
+			CultureInfo.CurrentUICulture = new CultureInfo("fr-FR");
 			play = new Play();
 			Assert.Contains("label FreeVersion: Buy the full version", play.run("wait 2"));
 			Assert.Null(GameObject.Find("FreeVersion").GetComponent<UILabel>().trueTypeFont);
 		}
 		finally
 		{
-			EngineHost.SystemLanguage = SystemLanguage.English;
+			CultureInfo.CurrentUICulture = machine;
 			Localization.language = "English";
 		}
 	}

@@ -14,13 +14,13 @@ public class StartTests
 		Assert.Equal(1, PlayerPrefs.GetInt("launchCnt"));
 		Assert.True(PrefsKeys.getLevelKeyBool(house, PrefsKeys.LevelKey.Unlocked));
 		Assert.False(PrefsKeys.getLevelKeyBool(attic, PrefsKeys.LevelKey.Unlocked));
-		Assert.Equal(-1, PrefsKeys.getSelectedStuff(PrefsKeys.StuffType.Hat, 0));
-		PrefsKeys.setSelectedStuff(PrefsKeys.StuffType.Hat, 1);
+		Assert.Equal(1f, PrefsKeysMain.getMusicVolume(0f));
+		PrefsKeysMain.setMusicVolume(0.5f);
 
 		play = play.restart();
 		play.run("wait 2");
 		Assert.Equal(2, PlayerPrefs.GetInt("launchCnt"));
-		Assert.Equal(1, PrefsKeys.getSelectedStuff(PrefsKeys.StuffType.Hat, 0));
+		Assert.Equal(0.5f, PrefsKeysMain.getMusicVolume(0f));
 		Assert.True(Levels.Instance.getLevelPrefs(house).unlocked);
 	}
 }

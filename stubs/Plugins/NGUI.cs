@@ -21,8 +21,18 @@ public class UIWidget : MonoBehaviour
 
 public class UILabel : UIWidget
 {
-	public Font trueTypeFont;
+	private Font mFont;
 	private string mText = "";
+
+	public Font trueTypeFont
+	{
+		get { return mFont; }
+		set
+		{
+			mFont = value;
+			show("label " + gameObject.name + " font: " + value.name);
+		}
+	}
 
 	public string text
 	{

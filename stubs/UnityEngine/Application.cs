@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: Application (level loading at the end of the frame, paths, platform, screenshots).
 using System;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Net.NetworkInformation;
@@ -20,7 +21,19 @@ namespace UnityEngine
     {
         public static bool isEditor { get { return false; } }
         public static string loadedLevelName { get { return EngineHost.levelName; } }
-        public static SystemLanguage systemLanguage { get { return EngineHost.SystemLanguage; } }
+        /// <summary>
+        /// The device's language: the neutral language of the machine's UI culture, Unknown where the enum has none.
+        /// </summary>
+        public static SystemLanguage systemLanguage
+        {
+            get
+            {
+                CultureInfo culture = CultureInfo.CurrentUICulture;
+                while (!culture.Parent.Equals(CultureInfo.InvariantCulture)) culture = culture.Parent;
+                SystemLanguage language;
+                return Enum.TryParse(culture.EnglishName, out language) ? language : SystemLanguage.Unknown;
+            }
+        }
         public static string persistentDataPath
         {
             get { Directory.CreateDirectory(EngineHost.PersistentDataPath); return EngineHost.PersistentDataPath; }

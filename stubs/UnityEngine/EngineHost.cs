@@ -14,7 +14,6 @@ namespace UnityEngine
         public static TextWriter Output = Console.Out;
         public static List<Exception> Exceptions = new List<Exception>();
         public static string PersistentDataPath = DefaultDataPath();
-        public static SystemLanguage SystemLanguage = SystemLanguage.English;
         public static NetworkReachability? Reachability;       // when set (by tests), answers in place of the machine's interfaces
         public static bool Building { get; private set; }
 
