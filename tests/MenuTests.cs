@@ -255,6 +255,7 @@ public class MenuTests
 		PrefsKeysMain.setGems(25);
 		Assert.Contains("scene Loading", play.run("tap AtticButton OnClick", "tap UnlockButton OnClick", "wait 0.04"));
 		Assert.Equal(5, PrefsKeysMain.getGems());
+		Assert.Equal(20, PlayerPrefs.GetInt("totalGemsSpent"));
 		Assert.True(PrefsKeys.getLevelKeyBool(attic, PrefsKeys.LevelKey.Purchased));
 		Assert.True(Levels.Instance.getLevelPrefs(attic).unlocked);
 		Assert.Equal(attic.makeString(), Levels.Instance.getActiveLevel().makeString());

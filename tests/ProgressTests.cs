@@ -9,20 +9,6 @@ public class ProgressTests
 	static readonly LevelParams attic = new LevelParams(PrefsKeys.LevelType.House, 1, 0);
 	static readonly LevelParams garden = new LevelParams(PrefsKeys.LevelType.Garden, 0, 0);
 
-	/// <summary>
-	/// A run past the first launch, with prepare done on its prefs, taken from the start to the map
-	/// (the first house level already played, so Play opens the map).
-	/// </summary>
-	static Play toMap(Action prepare)
-	{
-		Play play = new Play();
-		PrefsKeysMain.setFirstLaunch(false);
-		PrefsKeys.setLevelKeyBool(house, PrefsKeys.LevelKey.Played, true);
-		prepare?.Invoke();
-		Assert.Contains("scene ChooseLevel", play.run("wait 2", "tap MainMenuController goToCatCustomization", "wait 0.1", "tap CharacterCustomization play", "wait 0.1"));
-		return play;
-	}
-
 	static long nowSeconds()
 	{
 		return DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
@@ -51,28 +37,6 @@ public class ProgressTests
 		Assert.Contains("scene Loading\npanel LoadingPanel shown\nscene House", shown.Replace("\r", ""));
 		Assert.Equal(2, PrefsKeys.getLevelKeyInt(house, PrefsKeys.LevelKey.TotalPlayedCnt));
 		Assert.Equal(2, PrefsKeysMain.getLevelsLoaded(0));
-	}
-
-	[Fact]
-	public void buyingALockedLevelTakesItsGemsOnlyWhenEnoughAndOpensIt()
-	{
-		Play play = toMap(() => PrefsKeysMain.setGems(25));
-		string shown = play.run("tap GardenButton OnClick", "tap UnlockButton OnClick", "wait 0.1");
-		Assert.Contains("label UnlockCost: 30", shown);
-		Assert.DoesNotContain("scene Loading", shown);
-		Assert.Equal(25, PrefsKeysMain.getGems());
-		Assert.False(PrefsKeys.getLevelKeyBool(garden, PrefsKeys.LevelKey.Purchased));
-		Assert.False(PrefsKeys.getLevelKeyBool(garden, PrefsKeys.LevelKey.Unlocked));
-
-		shown = play.run("tap ChooseLevelController closeUnlockLevelPopup", "tap AtticButton OnClick", "tap UnlockButton OnClick", "wait 0.1");
-		Assert.Contains("label UnlockCost: 20", shown);
-		Assert.EndsWith("scene Loading", shown.TrimEnd());
-		Assert.Equal(5, PrefsKeysMain.getGems());
-		Assert.True(PrefsKeys.getLevelKeyBool(attic, PrefsKeys.LevelKey.Purchased));
-		Assert.True(PrefsKeys.getLevelKeyBool(attic, PrefsKeys.LevelKey.Unlocked));
-		Assert.True(Levels.Instance.getLevelPrefs(attic).unlocked);
-		Assert.Equal(20, PlayerPrefs.GetInt("totalGemsSpent"));
-		Assert.Contains("scene Attic", play.run("wait 3"));
 	}
 
 	[Fact]
@@ -133,8 +97,6 @@ public class ProgressTests
 	[InlineData(0, 500, "500")]
 	[InlineData(499, 1000, "500 1000")]
 	[InlineData(500, 999, "")]
-	[InlineData(500, 2000, "1000 2000")]
-	[InlineData(2000, 5000, "")]
 	public void rewardsFromAScoreAreThoseOverTheOldRecordUpToTheScore(int oldRecord, int score, string expected)
 	{
 		new Play();

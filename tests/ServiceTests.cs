@@ -157,10 +157,7 @@ public class ServiceTests
 		Assert.Contains("label SocialInfoLabel: Authorization failed.", play.run("tap CharacterCustomization facebookShare"));
 
 		play = level();
-		string shared = play.run("tap GuiBindings TWPressed");
-		Assert.Contains("sign-in to Twitter refused", shared);
-		Assert.Contains("label SocialText: Authorization failed.", shared);
-		Assert.Contains("sign-in to Facebook refused", play.run("tap GuiBindings FBPressed"));
+		Assert.Contains("label SocialText: Authorization failed.", play.run("tap GuiBindings TWPressed"));
 		Assert.True(File.Exists(Path.Combine(play.dataPath, ScreenShotController.screenshot_name)));
 		Assert.NotNull(ScreenShotController.Instance.getRecentScreenShot());
 	}

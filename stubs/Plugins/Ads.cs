@@ -8,8 +8,6 @@ namespace UnityEngine.Advertisements
 {
 	public enum ShowResult
 	{
-		Finished,
-		Skipped,
 		Failed
 	}
 

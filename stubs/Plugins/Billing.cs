@@ -10,12 +10,10 @@ namespace UnionAssets.FLE
 {
 	public class CEvent
 	{
-		public string name;
 		public object data;
 
-		public CEvent(string name, object data)
+		public CEvent(object data)
 		{
-			this.name = name;
 			this.data = data;
 		}
 	}
@@ -49,7 +47,7 @@ namespace UnionAssets.FLE
 				}
 				else
 				{
-					((Action<CEvent>)handler)(new CEvent(eventName, data));
+					((Action<CEvent>)handler)(new CEvent(data));
 				}
 			}
 		}
@@ -74,12 +72,10 @@ public class BillingResult
 {
 	public bool isSuccess;
 	public GooglePurchaseTemplate purchase;
-	public string message;
 
-	public BillingResult(bool isSuccess, string message, GooglePurchaseTemplate purchase = null)
+	public BillingResult(bool isSuccess, GooglePurchaseTemplate purchase = null)
 	{
 		this.isSuccess = isSuccess;
-		this.message = message;
 		this.purchase = purchase;
 	}
 }
@@ -98,7 +94,6 @@ public class AndroidInAppPurchaseManager : EventDispatcher
 
 	public static readonly AndroidInAppPurchaseManager instance = new AndroidInAppPurchaseManager();
 
-	public List<string> products = new List<string>();
 	public AndroidInventory inventory = new AndroidInventory();
 	private bool answerPaid;
 
@@ -112,29 +107,28 @@ public class AndroidInAppPurchaseManager : EventDispatcher
 
 	public void addProduct(string sku)
 	{
-		products.Add(sku);
 	}
 
 	public void loadStore(string base64EncodedPublicKey)
 	{
-		answer(ON_BILLING_SETUP_FINISHED, new BillingResult(true, "billing connected"));
+		answer(ON_BILLING_SETUP_FINISHED, new BillingResult(true));
 	}
 
 	public void retrieveProducDetails()
 	{
-		answer(ON_RETRIEVE_PRODUC_FINISHED, new BillingResult(true, products.Count + " products"));
+		answer(ON_RETRIEVE_PRODUC_FINISHED, new BillingResult(true));
 	}
 
 	public void purchase(string sku)
 	{
 		if (!answerPaid)
 		{
-			answer(ON_PRODUCT_PURCHASED, new BillingResult(false, "payment not made"));
+			answer(ON_PRODUCT_PURCHASED, new BillingResult(false));
 			return;
 		}
 		GooglePurchaseTemplate bought = new GooglePurchaseTemplate { SKU = sku };
 		inventory.purchases.Add(bought);
-		answer(ON_PRODUCT_PURCHASED, new BillingResult(true, "purchased", bought));
+		answer(ON_PRODUCT_PURCHASED, new BillingResult(true, bought));
 	}
 
 	public void consume(string sku)
@@ -142,11 +136,11 @@ public class AndroidInAppPurchaseManager : EventDispatcher
 		GooglePurchaseTemplate owned = inventory.purchases.Find(p => p.SKU == sku);
 		if (owned == null)
 		{
-			answer(ON_PRODUCT_CONSUMED, new BillingResult(false, "item not owned"));
+			answer(ON_PRODUCT_CONSUMED, new BillingResult(false));
 			return;
 		}
 		inventory.purchases.Remove(owned);
-		answer(ON_PRODUCT_CONSUMED, new BillingResult(true, "consumed", owned));
+		answer(ON_PRODUCT_CONSUMED, new BillingResult(true, owned));
 	}
 
 	private void answer(string eventName, BillingResult result)

@@ -2,7 +2,6 @@
 // events at once; thumbnails are blank PNG files; recording changes and playing a replay are printed.
 // Handlers of destroyed scripts (as left by an earlier run in the same process) are not called.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
@@ -12,10 +11,6 @@ public static class Everyplay
 	private static bool recording;
 	private static bool paused;
 	private static bool hasRecording;
-
-	public static Dictionary<string, object> metadata = new Dictionary<string, object>();
-	public static int maxRecordingMinutesLength;
-	public static bool disableSingleCoreDevices;
 
 	/// <summary>
 	/// The service is ready as soon as it runs, so each new handler is told so at once.
@@ -33,11 +28,6 @@ public static class Everyplay
 	public static bool IsRecordingSupported()
 	{
 		return true;
-	}
-
-	public static bool IsRecording()
-	{
-		return recording;
 	}
 
 	public static bool IsPaused()
@@ -137,16 +127,13 @@ public static class Everyplay
 
 	public static void SetMetadata(string key, object value)
 	{
-		metadata[key] = value;
 	}
 
 	public static void SetMaxRecordingMinutesLength(int minutes)
 	{
-		maxRecordingMinutesLength = minutes;
 	}
 
 	public static void SetDisableSingleCoreDevices(bool disable)
 	{
-		disableSingleCoreDevices = disable;
 	}
 }

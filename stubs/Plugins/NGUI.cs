@@ -212,19 +212,17 @@ public class EventDelegate
 	}
 }
 
-// Fades its value from 'from' to 'to' over 'duration' seconds of real time, then disables itself.
+// Runs for 'duration' seconds of real time, then disables itself.
 public class TweenAlpha : MonoBehaviour
 {
 	public float from = 1f;
 	public float to = 1f;
 	public float duration = 1f;
-	public float value = 1f;
 	private float factor;
 
 	public void ResetToBeginning()
 	{
 		factor = 0f;
-		value = from;
 	}
 
 	public void PlayForward()
@@ -235,7 +233,6 @@ public class TweenAlpha : MonoBehaviour
 	void Update()
 	{
 		factor = Mathf.Clamp01(factor + Time.unscaledDeltaTime / duration);
-		value = Mathf.Lerp(from, to, factor);
 		if (factor >= 1f)
 		{
 			enabled = false;

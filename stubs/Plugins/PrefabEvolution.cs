@@ -15,11 +15,9 @@ namespace PrefabEvolution
 	{
 		public PELinks Links = new PELinks();
 		public PEModifications Modifications = new PEModifications();
-		public bool InternalObjectsHidden;
 
 		public void SetHideInternalObjects(bool hide)
 		{
-			InternalObjectsHidden = hide;
 		}
 	}
 }

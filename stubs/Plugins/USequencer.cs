@@ -9,22 +9,16 @@ namespace WellFired
 	[AttributeUsage(AttributeTargets.Class)]
 	public class USequencerEventAttribute : Attribute
 	{
-		public string EventPath;
-
 		public USequencerEventAttribute(string eventPath)
 		{
-			EventPath = eventPath;
 		}
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]
 	public class USequencerFriendlyNameAttribute : Attribute
 	{
-		public string FriendlyName;
-
 		public USequencerFriendlyNameAttribute(string friendlyName)
 		{
-			FriendlyName = friendlyName;
 		}
 	}
 

@@ -6,7 +6,7 @@ using System.Net.NetworkInformation;
 
 namespace UnityEngine
 {
-    public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
+    public enum NetworkReachability { NotReachable = 0, ReachableViaLocalAreaNetwork = 2 }
 
     public enum SystemLanguage
     {
@@ -45,8 +45,7 @@ namespace UnityEngine
             }
         }
 
-        public static void CaptureScreenshot(string filename) { CaptureScreenshot(filename, 0); }
-        public static void CaptureScreenshot(string filename, int superSize)
+        public static void CaptureScreenshot(string filename)
         {
             string path = Path.Combine(persistentDataPath, filename);
             Directory.CreateDirectory(Path.GetDirectoryName(path));

@@ -83,11 +83,10 @@ namespace UnityEngine
                 if (Runs(b) && b.awoken && !b.started) { b.started = true; Send(b, "Start"); }
             Phase("Update");
             ProcessInvokes();
-            Coroutine.Process(false);
+            Coroutine.Process();
             foreach (Component c in ticking.ToArray()) if (c.destroyed || !c.Tick()) ticking.Remove(c);
             Phase("LateUpdate");
             Phase("OnGUI");
-            Coroutine.Process(true);
             var due = pendingDestroy.FindAll(kv => time + 1e-6 >= kv.Value);
             pendingDestroy.RemoveAll(kv => time + 1e-6 >= kv.Value);
             foreach (var kv in due) DestroyNow(kv.Key);

@@ -59,14 +59,13 @@ namespace UnityEngine
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
 
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
         internal string methodName;
-        internal bool done, waitEnd;
+        internal bool done;
         internal int waitFrame;
         internal double waitTime = -1;
         internal Coroutine waitFor;
@@ -107,10 +106,9 @@ namespace UnityEngine
                 return;
             }
             if (done) return;
-            waitEnd = false; waitTime = -1; waitFor = null;
+            waitTime = -1; waitFor = null;
             waitFrame = EngineHost.frameCount + 1;
             if (y is WaitForSeconds w) waitTime = EngineHost.time + w.seconds;
-            else if (y is WaitForEndOfFrame) waitEnd = true;
             else if (y is Coroutine other) Wait(other);
             else if (y is IEnumerator e)
             {
@@ -134,13 +132,12 @@ namespace UnityEngine
                 if (!w.done && w.waitFor == this) { w.waitFor = null; w.Step(); }
         }
 
-        internal static void Process(bool endOfFrame)
+        internal static void Process()
         {
             foreach (Coroutine c in all.ToArray())
             {
                 if (c.done || c.waitFor != null) continue;
-                if (endOfFrame) { if (c.waitEnd) c.Step(); }
-                else if (!c.waitEnd && EngineHost.frameCount >= c.waitFrame && (c.waitTime < 0 || EngineHost.time + 1e-6 >= c.waitTime)) c.Step();
+                if (EngineHost.frameCount >= c.waitFrame && (c.waitTime < 0 || EngineHost.time + 1e-6 >= c.waitTime)) c.Step();
             }
         }
     }

@@ -24,10 +24,9 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public static implicit operator bool(Object o) { return !IsNull(o); }
 
-        public static void Destroy(Object obj) { Destroy(obj, 0f); }
-        public static void Destroy(Object obj, float t)
+        public static void Destroy(Object obj)
         {
-            if (!IsNull(obj)) EngineHost.pendingDestroy.Add(new KeyValuePair<Object, double>(obj, EngineHost.time + t));
+            if (!IsNull(obj)) EngineHost.pendingDestroy.Add(new KeyValuePair<Object, double>(obj, EngineHost.time));
         }
         public static void DestroyImmediate(Object obj) { EngineHost.DestroyNow(obj); }
 
@@ -46,8 +45,7 @@ namespace UnityEngine
             return all.Length > 0 ? all[0] : null;
         }
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static T[] FindObjectsOfType<T>() where T : Object { return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o); }
-        public static Object[] FindObjectsOfType(Type type)
+        static Object[] FindObjectsOfType(Type type)
         {
             var r = new List<Object>();
             foreach (GameObject g in EngineHost.objects.ToArray())

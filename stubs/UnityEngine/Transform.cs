@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum Space { World = 0, Self = 1 }
-
     public class Transform : Component, IEnumerable
     {
         internal Transform m_parent;
@@ -27,18 +25,15 @@ namespace UnityEngine
             get { return m_parent != null ? m_parent.rotation * lr : lr; }
             set { lr = m_parent != null ? Quaternion.Inverse(m_parent.rotation) * value : value; }
         }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
         public Vector3 lossyScale { get { return m_parent != null ? Vector3.Scale(m_parent.lossyScale, ls) : ls; } }
         public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-        public Vector3 right { get { return rotation * Vector3.right; } set { rotation = Quaternion.FromToRotation(Vector3.right, value); } }
-        public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Quaternion.FromToRotation(Vector3.up, value); } }
 
         public Vector3 TransformPoint(Vector3 p)
         {
             Vector3 v = lp + lr * Vector3.Scale(ls, p);
             return m_parent != null ? m_parent.TransformPoint(v) : v;
         }
-        public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             Vector3 v = m_parent != null ? m_parent.InverseTransformPoint(p) : p;
@@ -47,54 +42,37 @@ namespace UnityEngine
         }
         static float Div(float a, float b) { return b == 0f ? a : a / b; }
 
-        public Transform parent { get { return m_parent; } set { SetParent(value, true); } }
-        public void SetParent(Transform p) { SetParent(p, true); }
-        public void SetParent(Transform p, bool worldPositionStays)
+        public Transform parent
         {
-            if (p == null) p = null;
-            if ((object)p == m_parent) return;
-            Vector3 wp = position, ws = lossyScale;
-            Quaternion wr = rotation;
-            bool wasActive = go.activeInHierarchy;
-            if (m_parent != null) m_parent.m_children.Remove(this);
-            m_parent = p;
-            if (p != null) p.m_children.Add(this);
-            if (worldPositionStays)
+            get { return m_parent; }
+            set
             {
+                Transform p = value;
+                if (p == null) p = null;
+                if ((object)p == m_parent) return;
+                Vector3 wp = position, ws = lossyScale;
+                Quaternion wr = rotation;
+                bool wasActive = go.activeInHierarchy;
+                if (m_parent != null) m_parent.m_children.Remove(this);
+                m_parent = p;
+                if (p != null) p.m_children.Add(this);
                 position = wp; rotation = wr;
                 Vector3 ps = p != null ? p.lossyScale : Vector3.one;
                 ls = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
+                if (p != null && p.go.isAsset && !go.isAsset) EngineHost.MakeAsset(go);
+                else EngineHost.ActiveChanged(go, wasActive);
             }
-            if (p != null && p.go.isAsset && !go.isAsset) EngineHost.MakeAsset(go);
-            else EngineHost.ActiveChanged(go, wasActive);
         }
         public Transform root { get { Transform t = this; while (t.m_parent != null) t = t.m_parent; return t; } }
-        public int childCount { get { return m_children.Count; } }
         public Transform GetChild(int index) { return m_children[index]; }
         public IEnumerator GetEnumerator() { return m_children.ToArray().GetEnumerator(); }
 
         public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-        public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
-        public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
         public void LookAt(Vector3 worldPosition, Vector3 worldUp)
         {
             Vector3 d = worldPosition - position;
             if (d.sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation(d, worldUp);
         }
-        public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
-        public void Rotate(Vector3 eulerAngles, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(eulerAngles);
-            if (relativeTo == Space.Self) lr = lr * q;
-            else rotation = q * rotation;
-        }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-        public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(new Vector3(x, y, z), relativeTo); }
-        public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-        public void Rotate(Vector3 axis, float angle, Space relativeTo)
-        {
-            if (relativeTo == Space.Self) lr = lr * Quaternion.AngleAxis(angle, axis);
-            else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-        }
+        public void Rotate(Vector3 eulerAngles) { lr = lr * Quaternion.Euler(eulerAngles); }
     }
 }
