@@ -136,8 +136,8 @@ public static class GameData
 	}
 
 	/// <summary>
-	/// The street map, a first house level unlocked by default, a level unlocked by a score reward of the
-	/// first, and a level bought with gems.
+	/// The street map, a first house level unlocked by default, and two levels each unlocked by a score reward of
+	/// the one before or bought with gems.
 	/// </summary>
 	static List<LevelData> levels()
 	{
@@ -149,6 +149,7 @@ public static class GameData
 		house.rewards.Add(unlock(1000, attic.levelParams));
 		house.rewards.Add(money(2000, 0, 5));
 		attic.rewards.Add(money(800, 100, 0));
+		attic.rewards.Add(unlock(1500, garden.levelParams));
 		return new List<LevelData> { map, house, attic, garden };
 	}
 

@@ -110,7 +110,10 @@ public static partial class Scenes
 		flow.doorController = doors;
 		flow.resourcesController = resources;
 		flow.npcController = Build.obj<NPCController>("NPCController");
-		flow.musicPlayer = Build.obj<AudioSource>("MusicPlayer").gameObject.AddComponent<MusicPlayer>();
+		AudioSource music = Build.obj<AudioSource>("MusicPlayer");
+		music.clip = new AudioClip("music_" + level.sceneName.ToLower(), 120f);
+		music.loop = true;
+		flow.musicPlayer = music.gameObject.AddComponent<MusicPlayer>();
 
 		if (PrefsKeysMain.getFirstLaunch())
 			tutorial(ui);

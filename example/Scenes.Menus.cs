@@ -169,7 +169,7 @@ public static partial class Scenes
 
 		InAppGUIController shop = Build.obj<InAppGUIController>("Shop");
 		GameObject shopPanel = Build.panel("ShopPanel", shop.gameObject);
-		shop.gameObject.AddComponent<PanelAnimationInfo>().panel = shopPanel;
+		shop.GetComponent<PanelAnimationInfo>().panel = shopPanel;
 		InAppController wallet = Build.obj<InAppController>("Wallet", shopPanel);
 		wallet.Gold = Build.widget<UILabel>("WalletGold", wallet);
 		wallet.Gems = Build.widget<UILabel>("WalletGems", wallet);

@@ -56,7 +56,6 @@ public static partial class Scenes
 		PlaySimpleSound chime = prop<PlaySimpleSound>("Chime", 6);
 		chime.playOnStart = false;
 		chime.sound = sound("Chime");
-		books.additionalReceiverData = new[] { new ComboReceiverData { receiver = chime.gameObject, method = "playSound" } };
 		books.tipForThisCombo = tip("BooksTip", "Knock all three books down at once!", 20f);
 		for (int i = 1; i <= 3; i++)
 			onCollision(prop<PointsOnCollision>("Book" + i, 7, 0, books.gameObject), 10, Points.materialType.Book,
@@ -65,6 +64,8 @@ public static partial class Scenes
 		PlaySoundOnTouch piano = prop<PlaySoundOnTouch>("Piano", 8);
 		piano.soundGroup = "Piano";
 		piano.soundToPlay = "piano_c";
+		books.additionalReceiverData = new[] { new ComboReceiverData { receiver = chime.gameObject, method = "playSound" },
+			new ComboReceiverData { receiver = piano.gameObject, method = "playRandomSoundFromGroup" } };
 		CustomTrigger hint = trigger("HintZone", 9, player);
 		hint.textWhenEntered = "Careful with the vase!";
 		hint.textColor = Color.yellow;
@@ -100,10 +101,15 @@ public static partial class Scenes
 		key.otherObjectsToCall = new List<EventReceiverData> { new EventReceiverData { receiver = chime.gameObject, method = "playSound" } };
 		key.objectsToDestroyOnCollect = new List<GameObject> { prop("Padlock", 14) };
 		Interaction chest = interaction("Chest", 15, InteractionController.InteractionType.turn_on, 1f, false);
+		// Its own trigger is off: only the key opens it, and the cupboard shuts as it ends.
+		chest.collider.enabled = false;
 		chest.startAutomatically = true;
 		chest.completedText = "Treasure!";
 		chest.pointsForCompletion = 50;
 		sequenceEvent<PlaySoundEffect>(chest, 0.2f, 0).sound = sound("ChestOpen");
+		CallCustomMethod shut = sequenceEvent<CallCustomMethod>(chest, 1f, 0);
+		shut.eventReceiver = cupboard.gameObject;
+		shut.methodName = "close";
 		key.keyInteraction = chest;
 
 		GameObject hatGift = Build.prefab("HatGift");
@@ -168,6 +174,16 @@ public static partial class Scenes
 		nap.completedText = "Rested";
 		sequenceEvent<PlaySoundEffect>(nap, 0.5f, 0).sound = sound("Snore");
 		nap.gameObject.AddComponent<SetAutomaticAndStartInteraction>().inter = nap;
+		// The street's intro at the player's spawn point; the game starts as it ends.
+		if (level.levelParams.type == PrefsKeys.LevelType.Map)
+		{
+			Interaction intro = interaction("Intro", 1, InteractionController.InteractionType.start, 3f, true);
+			intro.transform.position = GameObject.Find("DefaultSpawnPoint").transform.position;
+			intro.startingText = "Welcome to the street!";
+			CallCustomMethod begin = sequenceEvent<CallCustomMethod>(intro, 3f, 0);
+			begin.eventReceiver = flow.gameObject;
+			begin.methodName = "actualGameStart";
+		}
 
 		// Sounds and props.
 		GameObject dog = prop("Dog", 23);
@@ -191,6 +207,20 @@ public static partial class Scenes
 		tv.gameObject.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Diffuse"));
 		tv.changeScreenRepeatRate = 2f;
 		tv.tvSound = sound("TVNoise");
+		// The player near the dog, a toy knocked onto the TV, the player on the nap cushion.
+		CustomTrigger dogZone = trigger("DogZone", 23, player);
+		dogZone.callObject = dog;
+		dogZone.methodName = "playClapSound";
+		dogZone.otherObjectsToCall = new List<EventReceiverData> { new EventReceiverData { receiver = dog, method = "playBarkSound" } };
+		CustomTrigger tvZone = trigger("TVZone", 25, toys);
+		tvZone.callObject = tv.gameObject;
+		tvZone.methodName = "destroyTV";
+		tvZone.otherObjectsToCall = new List<EventReceiverData> { new EventReceiverData { receiver = dog, method = "playHitSound" } };
+		CustomTrigger cushion = trigger("Cushion", 19, player);
+		cushion.callObject = nap.gameObject;
+		cushion.methodName = "proceed";
+		cushion.otherObjectsToCall = new List<EventReceiverData> { new EventReceiverData { receiver = clock.gameObject, method = "stopSound" },
+			new EventReceiverData { receiver = books.customReceiver, method = "stopParticleEffect" } };
 
 		BalloonFactory pump = trigger<BalloonFactory>("BalloonPump", 26);
 		pump.BalloonPrefab = Build.prefab("Balloon");

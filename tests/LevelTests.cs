@@ -182,7 +182,11 @@ public class LevelTests
 		play.run("wait 5");
 		Assert.Contains("panel DoorButton shown", play.run("enter DoorStreet Player"));
 		Assert.Contains("panel DoorButton hidden", play.run("leave DoorStreet Player"));
-		string shown = play.run("enter DoorAttic Player");
+		string shown = play.run("enter DoorGarden Player");
+		Assert.Contains("label UnlockName: Garden", shown);
+		Assert.Contains("label UnlockCost: 30", shown);
+		play.run("tap GuiBindings resumePressed", "leave DoorGarden Player");
+		shown = play.run("enter DoorAttic Player");
 		Assert.Contains("panel UnlockLevelPanel shown", shown);
 		Assert.Contains("label UnlockName: Attic", shown);
 		Assert.Contains("label UnlockCost: 20", shown);
@@ -211,6 +215,16 @@ public class LevelTests
 		shown = play.run("tap GuiBindings doorsPressed");
 		Assert.Contains("label InfoText: " + Localization.Get("time challenge abort"), shown);
 		Assert.Contains("scene Street", play.run("tap PopupController infoOkPressed", "wait 3.1"));
+	}
+
+	[Fact]
+	public void streetIntroPlaysAsTheLevelOpensThenTheGameStarts()
+	{
+		Play play = level("Street");
+		string shown = play.run("wait 0.1", "enter Intro Player", "wait 4");
+		Assert.Contains("label BigLabel: Welcome to the street!", shown);
+		Assert.DoesNotContain("panel JumpButton shown", shown);
+		Assert.Contains("panel JumpButton shown", play.run("wait 2"));
 	}
 
 	[Fact]

@@ -123,8 +123,8 @@ public class ProgressTests
 		Assert.Equal(house.makeString(), found.level.makeString());
 		Assert.Equal(1000, found.points);
 		Assert.Equal(2, found.stars);
-		Assert.False(Levels.Instance.findUnlockRequirements(garden, out found));
-		Assert.Equal(garden.makeString(), found.level.makeString());
+		Assert.False(Levels.Instance.findUnlockRequirements(house, out found));
+		Assert.Equal(house.makeString(), found.level.makeString());
 		Assert.Equal(0, found.points);
 	}
 

@@ -60,7 +60,7 @@ public class PropTests
 		s = run(play, "hit Book1 Player 1", "hit Book2 Player 1", "hit Book3 Player 1");
 		Assert.Contains("label SmallLabel: Book1 +10", s);
 		Assert.Contains("label MediumLabel: Books x2", s);
-		Assert.Contains("label MediumLabel: Books x3\nlabel PointsLabel: 160\nlabel BigLabel: Book avalanche\n + 100\nsound combo_completed\nlabel GoldLabel: 50\nsound gold\nsound chime", s);
+		Assert.Contains("label MediumLabel: Books x3\nlabel PointsLabel: 160\nlabel BigLabel: Book avalanche\n + 100\nsound combo_completed\nlabel GoldLabel: 50\nsound gold\nsound chime\nsound piano_", s);
 		Assert.True(find<ParticleSystem>("Sparkles").isPlaying);
 
 		s = run(play, "wait 3", "enter HintZone Player");
@@ -80,10 +80,12 @@ public class PropTests
 		Assert.Contains("label GoldLabel: 20\nsound gold", s);
 		Assert.Null(GameObject.Find("Coin"));
 
+		Assert.DoesNotContain("chestopen", run(play, "enter Chest Player", "wait 1.5"));
 		s = run(play, "enter Key Player", "wait 1.5");
 		Assert.Contains("sound dooropen\nsound chime", s);
 		Assert.Contains("sound chestopen", s);
-		Assert.Contains("label BigLabel: Treasure!\n + 50", s);
+		Assert.Contains("sound doorclose\nlabel BigLabel: Treasure!\n + 50", s);
+		Assert.Equal(-1f, find<Animation>("CupboardDoor")["door_open"].speed);
 		Assert.Null(GameObject.Find("Padlock"));
 		Assert.Null(GameObject.Find("Key"));
 
@@ -130,9 +132,12 @@ public class PropTests
 
 		s = run(play, "enter Bowl Player");
 		Assert.Contains("label TipText: Yum", s);
-		s = run(play, "wait 2", "tap NapSpot proceed");
+		Assert.True(find<ParticleSystem>("Sparkles").isPlaying && find<AudioSource>("Clock").isPlaying);
+		s = run(play, "wait 2", "enter Cushion Player");
 		Assert.Contains("label TipText: Full belly\nlabel BigLabel:  + 30", s);
 		Assert.Contains("label BigLabel: Zzz", s);
+		Assert.False(find<AudioSource>("Clock").isPlaying);
+		Assert.False(find<ParticleSystem>("Sparkles").isPlaying);
 		Assert.Contains("label BigLabel: Rested", run(play, "wait 2.5"));
 	}
 
@@ -142,15 +147,11 @@ public class PropTests
 		Play play = level(null, () => PrefsKeysMain.setMusicVolume(1f));
 		Assert.Contains("sound tvnoise", play.all);
 		Assert.Contains("sound tick", play.all);
-		Assert.True(find<AudioSource>("MusicPlayer").isPlaying);
-		Assert.True(find<AudioSource>("Clock").isPlaying);
-		string s = run(play, "tap MusicPlayer stopMusic", "tap Clock stopSound", "wait 3");
+		Assert.Contains("sound music_house", play.all);
+		string s = run(play, "tap MusicPlayer stopMusic", "wait 3");
 		Assert.False(find<AudioSource>("MusicPlayer").isPlaying);
-		Assert.False(find<AudioSource>("Clock").isPlaying);
 		Assert.Contains("sound woof", s);
-		Assert.Equal("sound clap\nsound yelp\nsound woof\nsound piano_c\n",
-			run(play, "tap Dog playClapSound", "tap Dog playHitSound", "tap Dog playBarkSound", "tap Piano playSpecificSound"));
-		Assert.Matches("^sound piano_[ceg]\n$", run(play, "tap Piano playRandomSoundFromGroup"));
+		Assert.Equal("sound clap\nsound woof\n", run(play, "enter DogZone Player"));
 
 		Assert.Contains("sound glasscrash", run(play, "hit Bottle Player 1"));
 		Assert.Equal("sound glass\n", run(play, "hit BottleChunk1 Floor 2"));
@@ -158,7 +159,7 @@ public class PropTests
 		Material screen = find<Renderer>("TV").material;
 		Assert.NotEqual(Vector2.zero, screen.mainTextureOffset);
 		Assert.True(find<AudioSource>("TV").isPlaying);
-		play.run("tap TV destroyTV");
+		Assert.Equal("sound yelp\n", run(play, "enter TVZone Ball"));
 		Vector2 broken = screen.mainTextureOffset;
 		play.run("wait 4");
 		Assert.Equal(broken, screen.mainTextureOffset);
@@ -170,14 +171,6 @@ public class PropTests
 		Assert.Equal(10, count(s, "sound pump"));
 		Assert.Equal(10, GameObject.Find("BalloonPump").GetComponentsInChildren<Rigidbody>().Length);
 
-		Assert.Equal("sound dooropen\n", run(play, "tap Cupboard open"));
-		Animation door = find<Animation>("CupboardDoor");
-		Assert.True(door.isPlaying);
-		play.run("wait 1.1");
-		Assert.False(door.isPlaying);
-		Assert.Equal("sound doorclose\n", run(play, "tap Cupboard close"));
-		Assert.Equal(-1f, door["door_open"].speed);
-
 		Assert.NotNull(find<FracturedObject>("Bottle"));
 		Transform tip = GameObject.Find("FanTip").transform;
 		Vector3 before = tip.position;
@@ -185,11 +178,6 @@ public class PropTests
 		Assert.NotEqual(before, tip.position);
 		Assert.Equal(tip.position, GameObject.Find("Moth").transform.position);
 		Assert.True(Vector3.Angle(GameObject.Find("Owl").transform.forward, tip.position - GameObject.Find("Owl").transform.position) < 1f);
-
-		play.run("tap Sparkles playParticleEffect");
-		Assert.True(find<ParticleSystem>("Sparkles").isPlaying);
-		play.run("tap Sparkles stopParticleEffect");
-		Assert.False(find<ParticleSystem>("Sparkles").isPlaying);
 
 		Rigidbody picture = find<Rigidbody>("Picture");
 		play.run("hit Picture Ball 2");

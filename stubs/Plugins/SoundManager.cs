@@ -1,5 +1,6 @@
 // Stand-in for the sound manager plug-in: keeps the SFX volume, pitch and mute, holds the clip groups the
-// host registers, and prints every sound it is asked to play. A sound played on an AudioSource plays there.
+// host registers, and prints every sound it is asked to play. A sound played on an AudioSource plays there (the
+// source prints it).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -154,7 +155,6 @@ public class SoundManager : MonoBehaviour
 			source.loop = looping;
 			source.Play();
 		}
-		play(clip);
 	}
 
 	private static void play(AudioClip clip)
