@@ -146,7 +146,7 @@ public class PropTests
 	[Fact]
 	public void soundsAndPropsPlayMoveAndBreak()
 	{
-		Play play = level(null, () => PrefsKeysMain.setMusicVolume(1f));
+		Play play = level();
 		Assert.Contains("sound tvnoise", play.all);
 		Assert.Contains("sound tick", play.all);
 		Assert.Contains("sound music_house", play.all);
