@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// Plays the character's clips named in its WalkAnimations and InteractionAnimations on its
@@ -39,6 +40,20 @@ public class InteractionAnimationManager : MonoBehaviour
 		}
 		characterAnimation[clip].speed = speed / baseSpeed;
 		characterAnimation.Play(clip);
+	}
+
+	public void playJumpAnimation(bool doubleJump)
+	{
+		characterAnimation.Play(doubleJump ? walkAnimations.doubleJump : walkAnimations.jump);
+	}
+
+	/// <summary>
+	/// A random attack clip, or the first when they are not random.
+	/// </summary>
+	public void playAttackAnimation()
+	{
+		List<string> clips = walkAnimations.attackAnimations;
+		characterAnimation.Play(clips[walkAnimations.isAttackAnimRandom ? Random.Range(0, clips.Count) : 0]);
 	}
 
 	/// <summary>

@@ -1,11 +1,10 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Moves the player from the input: the stick walks it relative to the camera at the character's
 /// run speed, jumps set its upward speed, an attack starts a cooldown and a swipe turns the camera
-/// until it ends; the character's movement clips play with each. No physics engine runs, so the rigidbody's velocity is set here and Update moves
-/// the player by its ground part.
+/// until it ends; the character's movement clips play with each. No physics engine runs, so the
+/// rigidbody's velocity is set here and Update moves the player by its ground part.
 /// </summary>
 public class MovementController : MonoBehaviour
 {
@@ -16,8 +15,6 @@ public class MovementController : MonoBehaviour
 	private Rigidbody playerRigidbody;
 	private CharacterStats stats;
 	private InteractionAnimationManager animationManager;
-	private Animation characterAnimation;
-	private WalkAnimations walkAnimations;
 	private bool moving;
 	private float cameraTurn;
 	private float lastAttackTime = -50f;
@@ -28,8 +25,6 @@ public class MovementController : MonoBehaviour
 		playerRigidbody = player.rigidbody;
 		stats = player.GetComponent<CharacterStats>();
 		animationManager = player.GetComponent<InteractionAnimationManager>();
-		characterAnimation = player.GetComponentInChildren<Animation>();
-		walkAnimations = player.GetComponent<WalkAnimations>();
 		camController.setTarget(stats);
 	}
 
@@ -76,7 +71,7 @@ public class MovementController : MonoBehaviour
 
 	public void tryToJump()
 	{
-		jump(walkAnimations.jump);
+		jump(false);
 	}
 
 	/// <summary>
@@ -84,15 +79,15 @@ public class MovementController : MonoBehaviour
 	/// </summary>
 	public void tryToDoubleJump()
 	{
-		jump(walkAnimations.doubleJump);
+		jump(true);
 	}
 
-	private void jump(string clip)
+	private void jump(bool doubleJump)
 	{
 		if (canMove())
 		{
 			setUpwardSpeed(stats.walkStats.data.JUMP_SPEED);
-			characterAnimation.Play(clip);
+			animationManager.playJumpAnimation(doubleJump);
 		}
 	}
 
@@ -112,7 +107,7 @@ public class MovementController : MonoBehaviour
 
 	/// <summary>
 	/// Returns the cooldown that starts, or 0 when the attack is refused during the last one. An
-	/// accepted attack plays a random attack clip, or the first when they are not random.
+	/// accepted attack plays an attack clip.
 	/// </summary>
 	public float attack()
 	{
@@ -122,8 +117,7 @@ public class MovementController : MonoBehaviour
 			return 0;
 		}
 		lastAttackTime = Time.time;
-		List<string> clips = walkAnimations.attackAnimations;
-		characterAnimation.Play(clips[walkAnimations.isAttackAnimRandom ? Random.Range(0, clips.Count) : 0]);
+		animationManager.playAttackAnimation();
 		return coolDown;
 	}
 
