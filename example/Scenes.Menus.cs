@@ -28,6 +28,7 @@ public static partial class Scenes
 		SettingsController settings = Build.obj<SettingsController>("SettingsController");
 		settings.GameSound = menuSlider("Sound");
 		settings.GameMusic = menuSlider("Music");
+		settings.GameSensitivity = menuSlider("Sensitivity");
 		settings.GameQuality = Build.obj<SettingsGUIReceiverParent>("Quality");
 		SettingsGUIReceiverTextField quality = Build.obj<SettingsGUIReceiverTextField>("QualityField", settings.GameQuality.gameObject);
 		quality.label = quality.gameObject.AddComponent<UILabel>();

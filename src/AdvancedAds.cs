@@ -78,8 +78,8 @@ public class AdvancedAds : MonoBehaviour {
 		}
 		tryToShowAd(threshold_video, threshold_admob);
 
-		// When no interstitial was attempted, the listener is notified immediately so it does not
-		// wait for an ad callback that will never come.
+		// When no ad was attempted, the listener is notified immediately so it does not wait for an
+		// ad callback that will never come.
 		if (!try_show_admob) {
 			videoNotifyExternalSingletons();
 		}
@@ -89,7 +89,11 @@ public class AdvancedAds : MonoBehaviour {
 		
 		// Video takes priority; the interstitial is considered only if no video started, and it
 		// uses its own timestamp.
-		if (checkThresholdAndShowVideo(videoThreshold)) return;
+		if (checkThresholdAndShowVideo(videoThreshold)) {
+			// The video's callback notifies the listener.
+			try_show_admob = true;
+			return;
+		}
 		if (Time.time - ad_time_stamp > interstitialThreshold) {
 			try_show_admob = true;
 			showInterstitial();

@@ -84,7 +84,8 @@ public class ChooseLevelController : MonoBehaviour
     {
         backgroundAnimation.Animate(false, false);
         animateLevelButtons(true);
-        currentLevelTexture.enabled = false;
+        if (currentLevelTexture != null)
+            currentLevelTexture.enabled = false;
         shopButtonAnimation.enableCollider(true);
         backButtonAnimation.enableCollider(true);        
     }

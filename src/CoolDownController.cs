@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CoolDownController : MonoBehaviour
 {
-	private float coolDownValue;
+	private float coolDownValue = 1;
 	float coolDownTime = 1;//time to cooldown
 	
 	
@@ -23,8 +23,8 @@ public class CoolDownController : MonoBehaviour
 	{
 		if(coolDownValue < 1 && coolDownTime > 0) 
 		{
-			// With coolDownTime 2 and timeScale 1, the fill goes from 0 to 1 in 2 seconds.
-			coolDownValue += (Time.deltaTime * Time.timeScale) / coolDownTime ;//adiciona a % de tempo
+			// With coolDownTime 2, the fill goes from 0 to 1 in 2 seconds of scaled time.
+			coolDownValue += Time.deltaTime / coolDownTime ;//adiciona a % de tempo
 			sprite.fillAmount = coolDownValue;
 		}
 	}

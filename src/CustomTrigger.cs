@@ -118,8 +118,9 @@ public class CustomTrigger : MonoBehaviour {
 
 	public void processTriggerEntered() {
 		
-		// isFirstTime is only set in Awake from prefs; this method does not change it.
+		// isFirstTime is set in Awake from prefs and cleared here once the text is shown.
 		if (textWhenEntered != null && textWhenEntered != string.Empty && (!showTextOnce || isFirstTime)) {
+			isFirstTime = false;
 			
 			if (tipInsteadOfText) {
 

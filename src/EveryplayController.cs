@@ -30,6 +30,7 @@ public class EveryplayController : MonoBehaviour {
 		public static bool isTestMode;
 		public static bool shouldDisplayState;
 		private bool restartRecordingAfterStop;
+		private bool isRecordingRemoved;
 		public bool showThumbnailInstantlyAfterLoad = true;
 		public bool thumbnailReady;
 		//variables for displaying the everyplay UI in game
@@ -114,12 +115,12 @@ public class EveryplayController : MonoBehaviour {
 		}
 	
 		/// <summary>
-		/// False until the ReadyForRecording event has arrived, even on devices that support
-		/// recording.
+		/// False until the ReadyForRecording event has arrived, and false when it arrived with its
+		/// prerequisites not met.
 		/// </summary>
 		public bool checkDeviceEnabled(){
 			if(recordingEnabledEventReceived){
-				if(Everyplay.IsRecordingSupported()){
+				if(recordingEnabledByDevice){
 					return true;
 				}else{
 					return false;	
@@ -264,6 +265,7 @@ public class EveryplayController : MonoBehaviour {
 		public void resumeRecording(){
 			if(isRecording){
 				if(shouldTakeThumbnais){
+					isThumbnailCoroutineActive = true;
 					StartCoroutine("takeThumbnailRandom");
 				}
 				
@@ -291,7 +293,9 @@ public class EveryplayController : MonoBehaviour {
 		private void RecordingStopped(){
 			isRecording = false;
 			
-			isRecordingFinished = true;
+			// A recording removed while it ran is not reported finished when its stop arrives.
+			isRecordingFinished = !isRecordingRemoved;
+			isRecordingRemoved = false;
 			// Playing the last recording takes priority over a pending restart; the restart flag
 			// stays set in that case.
 			if(shouldPlayAfterStop){
@@ -427,6 +431,7 @@ public class EveryplayController : MonoBehaviour {
 			shouldTakeThumbnais = false;
 			CancelInvoke();
 			if(isRecording){
+				isRecordingRemoved = true;
 				stopRecording();
 			}
 			isRecordingFinished = false;

@@ -45,16 +45,17 @@ public class FractureReplace : MonoBehaviour
 	private void changeToFracturedObject()
 	{
 		
-		if(collidersToDisable != null && collidersToDisable.Count > 0)
-		{
-			for(int i = 0, l = collidersToDisable.Count; i < l; i++)
-				collidersToDisable[i].enabled = false;
-		}
-		
 		GameObject g = Instantiate(fracturedObject, transform.position, transform.rotation) as GameObject;
-		// When fracturedObject is not a GameObject the cast gives null and the original is kept.
+		// When fracturedObject is not a GameObject the cast gives null and the original is kept,
+		// colliders and all.
 		if(g != null)
 		{
+			if(collidersToDisable != null && collidersToDisable.Count > 0)
+			{
+				for(int i = 0, l = collidersToDisable.Count; i < l; i++)
+					collidersToDisable[i].enabled = false;
+			}
+			
 			g.transform.parent = transform.parent;
 			g.name = gameObject.name;
 			g.transform.localScale = transform.localScale;

@@ -16,13 +16,10 @@ public class GeneralStatsCounter : MonoBehaviour {
 			{
 				GameObject o = GameObject.Find("GeneralStatsCounter");
 				
-				// Runs before the null check; when no object is found, a new one is created and
-				// kept across loads below.
-				DontDestroyOnLoad(o);
-				
+				// When no object is found, a new one is created and kept across loads below.
 				if (o != null) 
 				{
-					
+					DontDestroyOnLoad(o);
 					GeneralStatsCounter rm = o.GetComponent<GeneralStatsCounter>();
 					if (rm != null) 
 					{
@@ -76,10 +73,11 @@ public class GeneralStatsCounter : MonoBehaviour {
 	{
 		if(pause)
 		{
-			startTimeActive();
+			saveTimeActive();
 		}
 		else
 		{
+			startTimeActive();
 			Instance.addTotalAppActivations(1);
 			reenableSound();
 			// Sound is turned on again now and once more three seconds later.

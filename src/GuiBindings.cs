@@ -28,6 +28,10 @@ public class GuiBindings : MonoBehaviour
                 inputController.jump();
             }
         }
+        else
+        {
+            inputController.jump();
+        }
     }
 
     public void pausePressed()

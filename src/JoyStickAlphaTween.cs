@@ -32,12 +32,12 @@ public class JoyStickAlphaTween : MonoBehaviour {
 	
 		if(fadeAnimation)
 		{
+			currentTime += Time.unscaledDeltaTime/fadeDuration;
 			fadeValue = Mathf.Lerp(fromValue, toValue, currentTime);
 			
 			joystick.areaColor.a = fadeValue;
 			joystick.touchColor.a = fadeValue;
 			
-			currentTime += Time.unscaledDeltaTime/fadeDuration;
 			if(currentTime >= 1.0f)
 			{
 				fadeAnimation = false;

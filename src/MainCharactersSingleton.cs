@@ -44,10 +44,10 @@ public class MainCharacters : MonoBehaviour
             if (instance == null)
             {
                 GameObject go = GameObject.Find("MainCharactersSingleton");
-                DontDestroyOnLoad(go);
 
                 if (go != null)
                 {
+                    DontDestroyOnLoad(go);
                     MainCharacters sc = go.GetComponent<MainCharacters>();
 
                     if (sc != null)

@@ -11,9 +11,7 @@ public class PlaySoundOnTouch : MonoBehaviour {
 	
 	public void playRandomSoundFromGroup()
 	{
-		// Both limits are float.MaxValue, so the cap applied by PlayCappedSFX never stops a sound
-		// here.
-		SoundManager.PlayCappedSFX(SoundManager.LoadFromGroup(soundGroup), soundGroup, float.MaxValue, float.MaxValue, Vector3.zero);
+		SoundManager.PlayCappedSFX(SoundManager.LoadFromGroup(soundGroup), soundGroup, SoundManager.GetVolumeSFX(), SoundManager.GetPitch(), Vector3.zero);
 	}
 	
 	public void playSpecificSound()

@@ -183,7 +183,7 @@ public class PointController : MonoBehaviour {
 		
 		if (guiController != null){
 			guiController.updatePoints(currentPoints);
-			guiController.showSinglePoints(points,objectName,singleColor);
+			guiController.showSinglePoints(singlePoints,objectName,singleColor);
 			guiController.showPartialComboPoints(points,comboName,multiplier,partialColor);
 		}
 	}

@@ -11,6 +11,7 @@ public static class PrefsKeysMain
     private const string MUSIC_VOLUME = "musicVolume";
     private const string SOUND_VOLUME = "soundVolume";
     private const string QUALITY = "quality";
+    private const string SENSITIVITY = "sensitivity";
     private const string REPLAYS_ON = "replaysOn";
     private const string ADS_ENABLED = "adsEnabled";
     private const string LAUNCH_CNT = "launchCnt";
@@ -113,6 +114,16 @@ public static class PrefsKeysMain
     public static void setQuality(int quality)
     {
         PlayerPrefs.SetInt(QUALITY, quality);
+    }
+
+    public static float getSensitivity(float defaultValue)
+    {
+        return PlayerPrefs.GetFloat(SENSITIVITY, defaultValue);
+    }
+
+    public static void setSensitivity(float sensitivity)
+    {
+        PlayerPrefs.SetFloat(SENSITIVITY, sensitivity);
     }
 
     public static bool getReplaysOn()

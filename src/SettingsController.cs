@@ -54,8 +54,8 @@ public class SettingsController : MonoBehaviour
 			GameEveryplay = null;
 		}
 
-		// Must run before the init calls so the controls show the saved values. Sensitivity is not
-		// loaded and keeps its inspector value.
+		// Must run before the init calls so the controls show the saved values. Sensitivity keeps
+		// its inspector value until one is saved.
 		loadSettings ();
 
 		if(GameSound != null)
@@ -110,6 +110,7 @@ public class SettingsController : MonoBehaviour
 		MusicVolume = PrefsKeysMain.getMusicVolume (1);
 		SoundVolume = PrefsKeysMain.getSoundVolume (1);
 		Quality = PrefsKeysMain.getQuality (0);
+		Sensitivity = PrefsKeysMain.getSensitivity (Sensitivity);
 		// Replays are kept as 0 or 1 so they can drive a checkbox receiver.
 		EveryPlay = PrefsKeysMain.getReplaysOn () ? 1 : 0;
 	}
@@ -119,6 +120,7 @@ public class SettingsController : MonoBehaviour
 		PrefsKeysMain.setMusicVolume (MusicVolume);
 		PrefsKeysMain.setSoundVolume (SoundVolume);
 		PrefsKeysMain.setQuality (Quality);
+		PrefsKeysMain.setSensitivity (Sensitivity);
 		PrefsKeysMain.setReplaysOn (EveryPlay == 1 ? true : false);
 
 		applySettings (MusicVolume, SoundVolume, Quality, EveryPlay == 1 ? true : false);

@@ -41,10 +41,10 @@ public class StuffSingleton : MonoBehaviour
             if (instance == null)
             {
                 GameObject go = GameObject.Find("StuffSingleton");
-                DontDestroyOnLoad(go);
 
                 if (go != null)
                 {
+                    DontDestroyOnLoad(go);
                     StuffSingleton sc = go.GetComponent<StuffSingleton>();
 
                     if (sc != null)

@@ -84,6 +84,10 @@ public class LevelTests
 		Assert.Equal(4f, body.velocity.y);
 		play.run("hit Player Floor 0", "tap GuiBindings jumpPressed");
 		Assert.Equal(4f, body.velocity.y);
+		GameObject.Find("GuiBindings").GetComponent<GuiBindings>().doubleJumpEnabled = false;
+		body.velocity = Vector3.zero;
+		play.run("hit Player Floor 0", "tap GuiBindings jumpPressed");
+		Assert.Equal(4f, body.velocity.y);
 
 		UISprite coolDown = GameObject.Find("AttackCoolDown").GetComponent<UISprite>();
 		play.run("tap GuiBindings hitPressed", "wait 0.5", "tap GuiBindings hitPressed");

@@ -80,7 +80,7 @@ public class MenuTests
 		Assert.Contains("label QualityField: Medium", screen);
 		Assert.Contains("toggle ReplaysToggle: off", screen);
 
-		Assert.Contains("label QualityField: High", play.run("tap SoundSlider drag 0", "tap MusicSlider drag 0.5", "tap QualityField switchTextFieldValue"));
+		Assert.Contains("label QualityField: High", play.run("tap SoundSlider drag 0", "tap MusicSlider drag 0.5", "tap SensitivitySlider drag 0.8", "tap QualityField switchTextFieldValue"));
 		Assert.Contains("scene MainMenu", play.run("tap SettingsController exit", "wait 0.1"));
 		Assert.Equal(0f, PrefsKeysMain.getSoundVolume(1));
 		Assert.Equal(0.5f, PrefsKeysMain.getMusicVolume(1));
@@ -88,6 +88,7 @@ public class MenuTests
 		Assert.False(PrefsKeysMain.getReplaysOn());
 		Assert.True(SoundManager.Instance.mutedSFX);
 		Assert.Equal(2, QualitySettings.GetQualityLevel());
+		Assert.Contains("slider SensitivitySlider: 0.8", play.run("tap MainMenuController goToSettings", "wait 0.1"));
 	}
 
 	[Fact]
@@ -273,6 +274,7 @@ public class MenuTests
 		Assert.Equal(PrefsKeys.LevelType.Map, Levels.Instance.getActiveLevel().type);
 
 		play = map();
+		play.run("tap ChooseLevelController closeLevelInfo");
 		Assert.Contains("scene CatCustomization", play.run("tap BackButton OnClick", "wait 0.04"));
 	}
 

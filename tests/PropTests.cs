@@ -61,6 +61,7 @@ public class PropTests
 
 		s = run(play, "hit Book1 Player 1", "hit Book2 Player 1", "hit Book3 Player 1");
 		Assert.Contains("label SmallLabel: Book1 +10", s);
+		Assert.Contains("label SmallLabel: Book2 +10", s);
 		Assert.Contains("label MediumLabel: Books x2", s);
 		Assert.Contains("label MediumLabel: Books x3\nlabel PointsLabel: 160\nlabel BigLabel: Book avalanche\n + 100\nsound combo_completed\nlabel GoldLabel: 50\nsound gold\nsound chime\nsound piano_", s);
 		Assert.True(find<ParticleSystem>("Sparkles").isPlaying);
@@ -265,20 +266,25 @@ public class PropTests
 	}
 
 	[Fact]
-	public void interactionPaysWholeBatchesWithinItsTotalsEvenWhenStoppedEarly()
+	public void interactionPaysItsTotalsInBatchesEachTimeAndNothingMoreWhenStoppedEarly()
 	{
 		Play play = level();
 		string s = run(play, "enter Scratcher Player", "tap GuiBindings interactionPressed", "wait 4");
-		Assert.Equal(1, count(s, "label GoldLabel:"));
-		Assert.Contains("label GoldLabel: 2", s);
-		Assert.Equal(2, PrefsKeysMain.getGold());
+		Assert.Contains("label GoldLabel: 2\n", s);
+		Assert.Contains("label GoldLabel: 3\n", s);
+		Assert.Equal(3, PrefsKeysMain.getGold());
 		Assert.Contains("label SmallLabel:  +1", s);
 
 		s = run(play, "leave Scratcher Player", "enter Scratcher Player", "tap GuiBindings interactionPressed", "wait 0.5",
 			"tap GuiBindings interactionPressed", "wait 3");
 		Assert.Contains("label BigLabel: Claws sharpened\n + 100", s);
 		Assert.False(GameObject.Find("ScratcherSequence").GetComponent<USSequencer>().IsPlaying);
-		Assert.Equal(2, PrefsKeysMain.getGold());
+		Assert.Equal(3, PrefsKeysMain.getGold());
+
+		find<PartialResourcesAndProgress>("PartialResourcesAndProgress").givePoints = false;
+		s = run(play, "leave Scratcher Player", "enter Scratcher Player", "tap GuiBindings interactionPressed", "wait 4");
+		Assert.Equal(6, PrefsKeysMain.getGold());
+		Assert.DoesNotContain("label SmallLabel:  +", s);
 	}
 
 	[Fact]

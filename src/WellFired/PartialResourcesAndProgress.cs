@@ -30,6 +30,7 @@ namespace WellFired
 			pointsToGive = InteractionController.Instance.activeInteraction.partialPoints;
 			goldToGive = InteractionController.Instance.activeInteraction.getPartialGold();
 			gemsToGive = InteractionController.Instance.activeInteraction.getPartialGems();
+			pointsGiven = goldGiven = gemsGiven = 0;
 
 			// Points are batched when ticks would fall under givePointsPeriod. With Duration 2 and
 			// 20 points, period 0.1 < 0.2 gives a batch of floor(2)+1 = 3 and a period of 0.3.
@@ -65,21 +66,24 @@ namespace WellFired
 		}
 
 		public void AddPoints() {
-			// Pays only while a full batch still fits within the total.
-			if (pointsGiven + pointsPerIteration <= pointsToGive) {
-				PointController.Instance.addPoints(pointsPerIteration, string.Empty, color);
-				pointsGiven += pointsPerIteration;
+			// Pays a full batch, or what is left of the total when that is less.
+			int points = Mathf.Min(pointsPerIteration, pointsToGive - pointsGiven);
+			if (givePoints && points > 0) {
+				PointController.Instance.addPoints(points, string.Empty, color);
+				pointsGiven += points;
 			}
 		}
 
 		public void AddResources() {
-			if (goldGiven + goldPerIteration <= goldToGive) {
-				GameplayResources.Instance.addGold(goldPerIteration);
-				goldGiven += goldPerIteration;
+			int gold = Mathf.Min(goldPerIteration, goldToGive - goldGiven);
+			if (gold > 0) {
+				GameplayResources.Instance.addGold(gold);
+				goldGiven += gold;
 			}
-			if (gemsGiven + gemsPerIteration <= gemsToGive) {
-				GameplayResources.Instance.addGems(gemsPerIteration);
-				gemsGiven += gemsPerIteration;
+			int gems = Mathf.Min(gemsPerIteration, gemsToGive - gemsGiven);
+			if (gems > 0) {
+				GameplayResources.Instance.addGems(gems);
+				gemsGiven += gems;
 			}
 
 		}
@@ -96,12 +100,24 @@ namespace WellFired
 		}
 		
 		/// <summary>
-		/// Runs one last point tick, marks full completion, then stops both repeating invokes.
+		/// Runs one last point and resource tick, marks full completion, then stops both repeating
+		/// invokes.
 		/// </summary>
 		public override void EndEvent ()
 		{
 			AddPoints();
+			if (giveResources) {
+				AddResources();
+			}
 			InteractionController.Instance.activeInteraction.fractionCompleted = 1;
+			CancelInvoke();
+		}
+		
+		/// <summary>
+		/// An interaction stopped early pays nothing more.
+		/// </summary>
+		public override void StopEvent ()
+		{
 			CancelInvoke();
 		}
 		
