@@ -11,7 +11,7 @@ public class PlaySoundOnTouch : MonoBehaviour {
 	
 	public void playRandomSoundFromGroup()
 	{
-		SoundManager.PlayCappedSFX(SoundManager.LoadFromGroup(soundGroup), soundGroup, SoundManager.GetVolumeSFX(), SoundManager.GetPitch(), Vector3.zero);
+		SoundManager.PlayCappedSFX(SoundManager.LoadFromGroup(soundGroup), soundGroup, SoundManager.GetVolumeSFX(), SoundManager.GetPitchSFX(), Vector3.zero);
 	}
 	
 	public void playSpecificSound()
