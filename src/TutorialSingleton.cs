@@ -123,14 +123,14 @@ public class TutorialSingleton : MonoBehaviour
 			
 			switch (currentState)
 			{
-			case 1:
+			case SHOW_JOYSTICK:
 				StartCoroutine("autoSkip", AUTO_SKIP_AFTER);
 				
 				TutorialTipPosition.localPosition = Vector3.zero;
 				
 				guiController.showJoystick();
 				break;
-			case 2:
+			case SHOW_JUMP_BUTTON:
 				StartCoroutine("autoSkip", AUTO_SKIP_AFTER);
 				
 				TutorialTipPosition.localPosition = Vector3.zero;
@@ -140,7 +140,7 @@ public class TutorialSingleton : MonoBehaviour
 				TutorialText.text = Localization.Get("tutorial jump button");
 				guiController.showJump();
 				break;
-			case 3:
+			case SHOW_SCRATCH_BUTTON:
 				StartCoroutine("autoSkip", AUTO_SKIP_AFTER);
 				
 				TutorialTipPosition.localPosition = Vector3.zero;
@@ -150,7 +150,7 @@ public class TutorialSingleton : MonoBehaviour
 				guiController.showScratch();
 				TutorialText.text = Localization.Get("tutorial scratch button");
 				break;
-			case 4:
+			case SHOW_INTERACTION:
 				StartCoroutine("autoSkip", AUTO_SKIP_AFTER);
 				
 				// Steps 4 and 5 shift the tip 60 units left. Earlier steps reset it to zero.
