@@ -43,8 +43,7 @@ public class AdvancedAds : MonoBehaviour {
 	
 	//ads enabled feature
 	public static bool getAdsEnabled(){
-		bool ads_enabled = ConnectionChecker.isConnectedToInternet() && PrefsKeysMain.getAdsEnabled() ? true : false;
-		return ads_enabled;
+		return ConnectionChecker.isConnectedToInternet() && PrefsKeysMain.getAdsEnabled() ? true : false;
 	}
 	
 	bool first_impression = true;

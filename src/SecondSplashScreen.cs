@@ -27,7 +27,7 @@ public class SecondSplashScreen : MonoBehaviour {
 		if(osInfo != null && start >= 0 && !osInfo.Contains("Mac OS") && !osInfo.Contains("Windows")){
 			// Reads two digits after "API-" as the version; API 21 or higher falls back to English
 			// for these three languages.
-			API = int.Parse(osInfo.Substring(start + 4, 2).ToString());
+			API = int.Parse(osInfo.Substring(start + 4, 2));
 			
 			if(API >= 21){
 				if(Localization.language == "Japanese" || Localization.language == "Chinese" || Localization.language == "Korean"){

@@ -36,8 +36,7 @@ public class SetRigidbodyOnCollision : MonoBehaviour {
 			// doneChanges limits the change to the first qualifying hit.
 			if(!doneChanges){
 			
-				GameObject obj = col.gameObject;
-				int layer = obj.layer;
+				int layer = col.gameObject.layer;
 				// instant points
 				if(((1 << layer) & instantPointsMask.value) != 0){
 					doneChanges = true;
