@@ -92,19 +92,19 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface
 		                           orderby x.name
 		                           select x).ToList();
 		HatInitialization = new List<Transform>();
-		foreach (Transform item2 in HatList.transform)
+		foreach (Transform hat in HatList.transform)
 		{
-			HatInitialization.Add(item2);
+			HatInitialization.Add(hat);
 		}
 		CollarInitialization = new List<Transform>();
-		foreach (Transform item3 in CollarList.transform)
+		foreach (Transform collar in CollarList.transform)
 		{
-			CollarInitialization.Add(item3);
+			CollarInitialization.Add(collar);
 		}
 		GlassesInitialization = new List<Transform>();
-		foreach (Transform item4 in GlassesList.transform)
+		foreach (Transform glasses in GlassesList.transform)
 		{
-			GlassesInitialization.Add(item4);
+			GlassesInitialization.Add(glasses);
 		}
 		showSelectedCharacter();
 		SocialControllerPro.Instance.setReceiver(this);
@@ -345,7 +345,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface
 		int count = CharacterInitialization.Count;
 		// Hidden models are moved far above the view instead of being deactivated, so their
 		// components keep running.
-		Vector3 vector = new Vector3(0f, HIDE_POSITION_Y, 0f);
+		Vector3 hiddenPosition = new Vector3(0f, HIDE_POSITION_Y, 0f);
 		setCharacterStats(MainCharacters.Instance.characters[CharacterInitialization[currentCharacter].characterNumber]);
 		// A locked character hides Play and shows its price. Gold is shown if it is above 0,
 		// otherwise gems. Unlocking the character makes it the owned one.
@@ -390,10 +390,10 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface
 				}
 				else
 				{
-					CharacterInitialization[i].transform.localPosition = vector;
+					CharacterInitialization[i].transform.localPosition = hiddenPosition;
 				}
 			}
-			LockedCharacter.localPosition = vector;
+			LockedCharacter.localPosition = hiddenPosition;
 			showBuyFullButton(false);
 		}
 		else
@@ -411,7 +411,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface
 				}
 				else
 				{
-					CharacterInitialization[j].transform.localPosition = vector;
+					CharacterInitialization[j].transform.localPosition = hiddenPosition;
 				}
 			}
 			showBuyFullButton(true);
@@ -421,7 +421,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface
 	private void showHat(int currentHat)
 	{
 		int count = HatInitialization.Count;
-		Vector3 vector = new Vector3(0f, HIDE_POSITION_Y, 0f);
+		Vector3 hiddenPosition = new Vector3(0f, HIDE_POSITION_Y, 0f);
 		// -1 means no hat. Price and Play are updated only while the hat tab is active. On other
 		// tabs the hat is drawn without touching the buttons.
 		if (currentHat > -1)
@@ -476,7 +476,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface
 					// A hat that is not selected goes back under HatList before it is hidden, so
 					// it does not follow the previous character's grip.
 					HatInitialization[i].transform.parent = HatList;
-					HatInitialization[i].transform.localPosition = vector;
+					HatInitialization[i].transform.localPosition = hiddenPosition;
 				}
 			}
 			return;
@@ -491,14 +491,14 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface
 		for (int j = 0; j < count; j++)
 		{
 			HatInitialization[j].transform.parent = HatList;
-			HatInitialization[j].transform.localPosition = vector;
+			HatInitialization[j].transform.localPosition = hiddenPosition;
 		}
 	}
 
 	private void showCollar(int currentCollar)
 	{
 		int count = CollarInitialization.Count;
-		Vector3 vector = new Vector3(0f, HIDE_POSITION_Y, 0f);
+		Vector3 hiddenPosition = new Vector3(0f, HIDE_POSITION_Y, 0f);
 		if (currentCollar > -1)
 		{
 			if (!StuffSingleton.Instance.collars[currentCollar].prefsParams.visible)
@@ -548,7 +548,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface
 					// A collar that is not selected is parked under HatList here, but under
 					// CollarList in the no-collar branch below.
 					CollarInitialization[i].transform.parent = HatList;
-					CollarInitialization[i].transform.localPosition = vector;
+					CollarInitialization[i].transform.localPosition = hiddenPosition;
 				}
 			}
 			return;
@@ -563,14 +563,14 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface
 		for (int j = 0; j < count; j++)
 		{
 			CollarInitialization[j].transform.parent = CollarList;
-			CollarInitialization[j].transform.localPosition = vector;
+			CollarInitialization[j].transform.localPosition = hiddenPosition;
 		}
 	}
 
 	private void showGlasses(int currentGlasses)
 	{
 		int count = GlassesInitialization.Count;
-		Vector3 vector = new Vector3(0f, HIDE_POSITION_Y, 0f);
+		Vector3 hiddenPosition = new Vector3(0f, HIDE_POSITION_Y, 0f);
 		if (currentGlasses > -1)
 		{
 			if (!StuffSingleton.Instance.glasses[currentGlasses].prefsParams.visible)
@@ -618,7 +618,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface
 				else
 				{
 					GlassesInitialization[i].transform.parent = GlassesList;
-					GlassesInitialization[i].transform.localPosition = vector;
+					GlassesInitialization[i].transform.localPosition = hiddenPosition;
 				}
 			}
 			return;
@@ -633,7 +633,7 @@ public class CharacterCustomization : MonoBehaviour, SocialControllerInterface
 		for (int j = 0; j < count; j++)
 		{
 			GlassesInitialization[j].transform.parent = GlassesList;
-			GlassesInitialization[j].transform.localPosition = vector;
+			GlassesInitialization[j].transform.localPosition = hiddenPosition;
 		}
 	}
 

@@ -30,9 +30,9 @@ public class EveryplayReplayer : MonoBehaviour {
 			for(int i=0; i<positioningTextures.Count; i++){
 				positioningTextures[i].mainTexture = null;
 				
-				GameObject rb = positioningTextures[i].transform.parent.gameObject;
-				if(rb != null){
-					UITexture t = rb.GetComponent<UITexture>();
+				GameObject anchorParent = positioningTextures[i].transform.parent.gameObject;
+				if(anchorParent != null){
+					UITexture t = anchorParent.GetComponent<UITexture>();
 					if(t != null){
 						t.mainTexture = null;
 					}

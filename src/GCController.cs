@@ -16,25 +16,25 @@ public class GCController : MonoBehaviour
             {
                 if (instance == null)
                 {
-                    GameObject GCController_ = GameObject.Find("GCController");
-                    if (GCController_ != null)
+                    GameObject go = GameObject.Find("GCController");
+                    if (go != null)
                     {
-                        GCController gcController = GCController_.GetComponent<GCController>();
+                        GCController gcController = go.GetComponent<GCController>();
                         if (gcController != null)
                         {
                             instance = gcController;
                         }
                         else 
                         {
-                            instance = GCController_.AddComponent<GCController>();
+                            instance = go.AddComponent<GCController>();
                         }
                     }
                     else
                     {
-                        GCController_ = new GameObject("GCController");
-                        instance = GCController_.AddComponent<GCController>();
+                        go = new GameObject("GCController");
+                        instance = go.AddComponent<GCController>();
                     }
-                    DontDestroyOnLoad(GCController_);
+                    DontDestroyOnLoad(go);
                 }
                 return instance;
             }

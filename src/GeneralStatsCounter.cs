@@ -20,10 +20,10 @@ public class GeneralStatsCounter : MonoBehaviour {
 				if (o != null) 
 				{
 					DontDestroyOnLoad(o);
-					GeneralStatsCounter rm = o.GetComponent<GeneralStatsCounter>();
-					if (rm != null) 
+					GeneralStatsCounter generalStatsCounter = o.GetComponent<GeneralStatsCounter>();
+					if (generalStatsCounter != null) 
 					{
-						instance = rm;
+						instance = generalStatsCounter;
 					} 
 					else 
 					{

@@ -50,8 +50,8 @@ public class GoldScript : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter (Collider col) {
-		GameObject obj = col.gameObject;
-		int layer = obj.layer;
+		GameObject otherObject = col.gameObject;
+		int layer = otherObject.layer;
 		// Bit test: the coin is collected only when the touching object's layer is in the player
 		// layer mask.
 		if(((1 << layer) & GameplayResources.Instance.playerLayer.value) != 0){

@@ -25,11 +25,11 @@ public class KeyCollision : MonoBehaviour {
 	public List<GameObject> objectsToDestroyOnCollect;
 	
 	public void OnTriggerEnter(Collider col){
-		int obj = col.gameObject.layer;
+		int layer = col.gameObject.layer;
 		Transform parent = transform.parent;
 		
 		// Layer test against the mask bitmask; layer 8 checks bit 256.
-		if(((1 << obj) & collisionMask.value) != 0){
+		if(((1 << layer) & collisionMask.value) != 0){
 			// Falls back to a RandomSpawner on the parent when none is assigned.
 			if(spawner == null && parent != null){
 				spawner = parent.gameObject.GetComponent<RandomSpawner>();

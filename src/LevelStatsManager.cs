@@ -24,10 +24,10 @@ public class LevelStatsManager : MonoBehaviour
 				if (o != null) 
 				{
 					
-					LevelStatsManager rm = o.GetComponent<LevelStatsManager>();
-					if (rm != null) 
+					LevelStatsManager levelStatsManager = o.GetComponent<LevelStatsManager>();
+					if (levelStatsManager != null) 
 					{
-						instance = rm;
+						instance = levelStatsManager;
 					} 
 					else 
 					{

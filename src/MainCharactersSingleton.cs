@@ -48,11 +48,11 @@ public class MainCharacters : MonoBehaviour
                 if (go != null)
                 {
                     DontDestroyOnLoad(go);
-                    MainCharacters sc = go.GetComponent<MainCharacters>();
+                    MainCharacters mainCharacters = go.GetComponent<MainCharacters>();
 
-                    if (sc != null)
+                    if (mainCharacters != null)
                     {
-                        instance = sc;
+                        instance = mainCharacters;
                     }
                     else
                     {

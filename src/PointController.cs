@@ -19,9 +19,9 @@ public class PointController : MonoBehaviour {
 				// check if an instance exists in scene
 				GameObject containerObject = GameObject.Find("PointController");
 				if (containerObject){
-					PointController cont = containerObject.GetComponent<PointController>();
-					if (cont != null){
-						instance = cont;
+					PointController pointController = containerObject.GetComponent<PointController>();
+					if (pointController != null){
+						instance = pointController;
 					}else{
 						instance = containerObject.AddComponent<PointController>();
 					}

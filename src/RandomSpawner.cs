@@ -138,35 +138,34 @@ public class RandomSpawner : MonoBehaviour {
 	}
 	
 	GameObject instantiatePrefab(UnityEngine.Object prefabToInstantiate){
-		GameObject instance = Instantiate(prefabToInstantiate, transform.position, transform.rotation) as GameObject;
-		return instance;
+		return Instantiate(prefabToInstantiate, transform.position, transform.rotation) as GameObject;
 	}
 	
 	void spawnObject(bool isPrimary){
-		GameObject obj;
+		GameObject spawned;
 		if(isPrimary){
 			if(isObjectAPrefab){
-				obj = instantiatePrefab(objectToSpawn);
+				spawned = instantiatePrefab(objectToSpawn);
 				// Prefab instances sit under the spawner at its origin, so a child coin finds this
 				// spawner as its parent.
-				obj.transform.parent = transform;
-				obj.transform.localPosition = Vector3.zero;
-				obj.transform.localRotation = Quaternion.identity;
+				spawned.transform.parent = transform;
+				spawned.transform.localPosition = Vector3.zero;
+				spawned.transform.localRotation = Quaternion.identity;
 			}else{
 				// Non-prefab objects must be existing scene objects that only need activating.
-				obj = objectToSpawn as GameObject;
-				obj.SetActive(true);
+				spawned = objectToSpawn as GameObject;
+				spawned.SetActive(true);
 			}
 			hasSpawnedPrimary = true;
 		}else{
 			if(isSecondaryObjectAPrefab){
-				obj = instantiatePrefab(objectToSpawnIfNot);
-				obj.transform.parent = transform;
-				obj.transform.localPosition = Vector3.zero;
-				obj.transform.localRotation = Quaternion.identity;
+				spawned = instantiatePrefab(objectToSpawnIfNot);
+				spawned.transform.parent = transform;
+				spawned.transform.localPosition = Vector3.zero;
+				spawned.transform.localRotation = Quaternion.identity;
 			}else{
-				obj = objectToSpawnIfNot as GameObject;
-				obj.SetActive(true);
+				spawned = objectToSpawnIfNot as GameObject;
+				spawned.SetActive(true);
 			}
 			hasSpawnedSecondary = true;
 		}

@@ -18,8 +18,8 @@ public class ShowPopupOnCollision : MonoBehaviour {
 	
 	void OnCollisionEnter(Collision col){
         if (Time.time - lastTimePopupShown >= COOLDOWN_TIME) {
-            int obj = col.gameObject.layer;
-            if ((1 << obj & GameplayResources.Instance.playerLayer.value) != 0) {
+            int layer = col.gameObject.layer;
+            if ((1 << layer & GameplayResources.Instance.playerLayer.value) != 0) {
                 showPopup();
             }
         }

@@ -45,11 +45,11 @@ public class StuffSingleton : MonoBehaviour
                 if (go != null)
                 {
                     DontDestroyOnLoad(go);
-                    StuffSingleton sc = go.GetComponent<StuffSingleton>();
+                    StuffSingleton stuffSingleton = go.GetComponent<StuffSingleton>();
 
-                    if (sc != null)
+                    if (stuffSingleton != null)
                     {
-                        instance = sc;
+                        instance = stuffSingleton;
                     }
                     else
                     {

@@ -16,23 +16,23 @@ public class TipController : MonoBehaviour
 		{
 			if (instance == null)
 			{
-				GameObject itemController = GameObject.Find("TipController");
-				if(itemController != null)
+				GameObject go = GameObject.Find("TipController");
+				if(go != null)
 				{
-					TipController tipController = itemController.GetComponent<TipController>();
+					TipController tipController = go.GetComponent<TipController>();
 					if(tipController != null)
 					{
 						instance = tipController;
 					}
 					else 
 					{
-						instance = itemController.AddComponent<TipController>();
+						instance = go.AddComponent<TipController>();
 					}
 				}
 				else
 				{
-					itemController = new GameObject("TipController");
-					instance = itemController.AddComponent<TipController>();
+					go = new GameObject("TipController");
+					instance = go.AddComponent<TipController>();
 				}
 			}
 			return instance;
